@@ -493,6 +493,9 @@ namespace MainPage
 
         private static byte[] Pstr = new byte[127];
 
+        internal static Byte RepeatCount = 1;
+        internal static String DeviceVersion = "";
+
         internal static string BlackV2P1APP;
         internal static bool BlackV2OSD;
 

@@ -3141,20 +3141,20 @@ namespace PritaTix.WindowControl.FBLACKV2
                 {
                     MacroWindow.Close();
                     MacroWindow = null;
-                    MacroWindow = new WindowControl.MacroPage();
+                    MacroWindow = new WindowControl.FBLACKV2.MacroPage();
                     MacroWindow.ShowDialog();
                 }
                 else
                 {
                     MacroWindow = null;
-                    MacroWindow = new WindowControl.MacroPage();
+                    MacroWindow = new WindowControl.FBLACKV2.MacroPage();
                     MacroWindow.ShowDialog();
                 }
             }
             catch (SystemException)
             {
                 MacroWindow = null;
-                MacroWindow = new WindowControl.MacroPage();
+                MacroWindow = new WindowControl.FBLACKV2.MacroPage();
                 MacroWindow.ShowDialog();
             }
         }

@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media;
-using PritaTix.MainPage;
+using MainPage;
 
 namespace PritaTix.WindowControl.FBLACKV2
 {

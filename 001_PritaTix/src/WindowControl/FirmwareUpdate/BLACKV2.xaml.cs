@@ -40,7 +40,7 @@ namespace PritaTix.WindowControl.FirmwareUpdate
             PID = PPID;           
             // Clearing the handle makes the first Start click in each dialog load the ISP library
             // and rebind every entry point.
-            MainPage.Functions.DLLHandle = IntPtr.Zero;
+            MainPage.Define.DLLHandle = IntPtr.Zero;
             // Polls flash progress once per second after StartISP.
             UpdateFirmwareTimer.Interval = new TimeSpan(0, 0, 0, 1, 0);
             UpdateFirmwareTimer.Tick += UpdateFirmwareTimer_Tick;
@@ -92,34 +92,34 @@ namespace PritaTix.WindowControl.FirmwareUpdate
             // The library is loaded and its exports bound only once per dialog. Crystal, vendor
             // and product settings are applied only at that first bind, while chip name and file
             // data are set again on every click.
-            if (MainPage.Functions.DLLHandle == IntPtr.Zero)
+            if (MainPage.Define.DLLHandle == IntPtr.Zero)
             {
-                MainPage.Functions.DLLHandle = MainPage.NativeMethods.LoadLibrary(MainPage.Functions.ISPDLL);
+                MainPage.Define.DLLHandle = MainPage.NativeMethods.LoadLibrary(MainPage.Define.ISPDLL);
                 // Each export is looked up by name and wrapped in a typed delegate, so the
                 // delegate types must match the native signatures exactly.
-                MainPage.Functions.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Functions.DLLHandle, ("SnxISP_SetXtalEnable"));
+                MainPage.Define.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Define.DLLHandle, ("SnxISP_SetXtalEnable"));
                 MainPage.UpdateFirmware.SetXtalEnable = (MainPage.UpdateFirmware.SnxISP_SetXtalEnable)Marshal.GetDelegateForFunctionPointer(
-                    MainPage.Functions.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_SetXtalEnable));
-                MainPage.Functions.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Functions.DLLHandle, ("SnxISP_SetVendorID"));
-                MainPage.UpdateFirmware.SetVendorID = (MainPage.UpdateFirmware.SnxISP_SetVendorID)Marshal.GetDelegateForFunctionPointer(MainPage.Functions.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_SetVendorID));
-                MainPage.Functions.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Functions.DLLHandle, ("SnxISP_SetProductID"));
-                MainPage.UpdateFirmware.SetProductID = (MainPage.UpdateFirmware.SnxISP_SetProductID)Marshal.GetDelegateForFunctionPointer(MainPage.Functions.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_SetProductID));
-                MainPage.Functions.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Functions.DLLHandle, ("SnxISP_GetLastErrorCode"));
-                MainPage.UpdateFirmware.GetLastErrorCode = (MainPage.UpdateFirmware.SnxISP_GetLastErrorCode)Marshal.GetDelegateForFunctionPointer(MainPage.Functions.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_GetLastErrorCode));
-                MainPage.Functions.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Functions.DLLHandle, ("SnxISP_GetISPProcessPos"));
-                MainPage.UpdateFirmware.GetISPProcessPos = (MainPage.UpdateFirmware.SnxISP_GetISPProcessPos)Marshal.GetDelegateForFunctionPointer(MainPage.Functions.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_GetISPProcessPos));
-                MainPage.Functions.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Functions.DLLHandle, ("SnxISP_SetChipName"));
-                MainPage.UpdateFirmware.SetChipName = (MainPage.UpdateFirmware.SnxISP_SetChipName)Marshal.GetDelegateForFunctionPointer(MainPage.Functions.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_SetChipName));
-                MainPage.Functions.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Functions.DLLHandle, ("SnxISP_LoadSN8FileData"));
-                MainPage.UpdateFirmware.LoadSN8FileData = (MainPage.UpdateFirmware.SnxISP_LoadSN8FileData)Marshal.GetDelegateForFunctionPointer(MainPage.Functions.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_LoadSN8FileData));
-                MainPage.Functions.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Functions.DLLHandle, ("SnxISP_GetSN8CheckSum"));
-                MainPage.UpdateFirmware.GetSN8CheckSum = (MainPage.UpdateFirmware.SnxISP_GetSN8CheckSum)Marshal.GetDelegateForFunctionPointer(MainPage.Functions.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_GetSN8CheckSum));
-                MainPage.Functions.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Functions.DLLHandle, ("SnxISP_SetPassword"));
-                MainPage.UpdateFirmware.SetPassword = (MainPage.UpdateFirmware.SnxISP_SetPassword)Marshal.GetDelegateForFunctionPointer(MainPage.Functions.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_SetPassword));
-                MainPage.Functions.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Functions.DLLHandle, ("SnxISP_LoadBuffer"));
-                MainPage.UpdateFirmware.LoadBuffer = (MainPage.UpdateFirmware.SnxISP_LoadBuffer)Marshal.GetDelegateForFunctionPointer(MainPage.Functions.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_LoadBuffer));
-                MainPage.Functions.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Functions.DLLHandle, ("SnxISP_StartISP"));
-                MainPage.UpdateFirmware.StartISP = (MainPage.UpdateFirmware.SnxISP_StartISP)Marshal.GetDelegateForFunctionPointer(MainPage.Functions.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_StartISP));
+                    MainPage.Define.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_SetXtalEnable));
+                MainPage.Define.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Define.DLLHandle, ("SnxISP_SetVendorID"));
+                MainPage.UpdateFirmware.SetVendorID = (MainPage.UpdateFirmware.SnxISP_SetVendorID)Marshal.GetDelegateForFunctionPointer(MainPage.Define.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_SetVendorID));
+                MainPage.Define.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Define.DLLHandle, ("SnxISP_SetProductID"));
+                MainPage.UpdateFirmware.SetProductID = (MainPage.UpdateFirmware.SnxISP_SetProductID)Marshal.GetDelegateForFunctionPointer(MainPage.Define.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_SetProductID));
+                MainPage.Define.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Define.DLLHandle, ("SnxISP_GetLastErrorCode"));
+                MainPage.UpdateFirmware.GetLastErrorCode = (MainPage.UpdateFirmware.SnxISP_GetLastErrorCode)Marshal.GetDelegateForFunctionPointer(MainPage.Define.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_GetLastErrorCode));
+                MainPage.Define.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Define.DLLHandle, ("SnxISP_GetISPProcessPos"));
+                MainPage.UpdateFirmware.GetISPProcessPos = (MainPage.UpdateFirmware.SnxISP_GetISPProcessPos)Marshal.GetDelegateForFunctionPointer(MainPage.Define.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_GetISPProcessPos));
+                MainPage.Define.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Define.DLLHandle, ("SnxISP_SetChipName"));
+                MainPage.UpdateFirmware.SetChipName = (MainPage.UpdateFirmware.SnxISP_SetChipName)Marshal.GetDelegateForFunctionPointer(MainPage.Define.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_SetChipName));
+                MainPage.Define.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Define.DLLHandle, ("SnxISP_LoadSN8FileData"));
+                MainPage.UpdateFirmware.LoadSN8FileData = (MainPage.UpdateFirmware.SnxISP_LoadSN8FileData)Marshal.GetDelegateForFunctionPointer(MainPage.Define.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_LoadSN8FileData));
+                MainPage.Define.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Define.DLLHandle, ("SnxISP_GetSN8CheckSum"));
+                MainPage.UpdateFirmware.GetSN8CheckSum = (MainPage.UpdateFirmware.SnxISP_GetSN8CheckSum)Marshal.GetDelegateForFunctionPointer(MainPage.Define.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_GetSN8CheckSum));
+                MainPage.Define.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Define.DLLHandle, ("SnxISP_SetPassword"));
+                MainPage.UpdateFirmware.SetPassword = (MainPage.UpdateFirmware.SnxISP_SetPassword)Marshal.GetDelegateForFunctionPointer(MainPage.Define.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_SetPassword));
+                MainPage.Define.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Define.DLLHandle, ("SnxISP_LoadBuffer"));
+                MainPage.UpdateFirmware.LoadBuffer = (MainPage.UpdateFirmware.SnxISP_LoadBuffer)Marshal.GetDelegateForFunctionPointer(MainPage.Define.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_LoadBuffer));
+                MainPage.Define.GetDLLProHandle = MainPage.NativeMethods.GetProcAddress(MainPage.Define.DLLHandle, ("SnxISP_StartISP"));
+                MainPage.UpdateFirmware.StartISP = (MainPage.UpdateFirmware.SnxISP_StartISP)Marshal.GetDelegateForFunctionPointer(MainPage.Define.GetDLLProHandle, typeof(MainPage.UpdateFirmware.SnxISP_StartISP));
                 MainPage.UpdateFirmware.SetXtalEnable(false);
                 MainPage.UpdateFirmware.SetVendorID(VID);
                 MainPage.UpdateFirmware.SetProductID(PID);

@@ -65,7 +65,7 @@ namespace PritaTix.WindowControl.FirmwareUpdate
             PID = PPID;
             // Clearing the shared handle makes the first Update click in each new dialog load the
             // library and bind its exports again.
-            Functions.DLLHandle = IntPtr.Zero;
+            Define.DLLHandle = IntPtr.Zero;
             // Both timers tick once per second, so progress is polled at that rate.
             UpdateFirmwareTimer.Interval = new TimeSpan(0, 0, 0, 1, 0);
             UpdateFirmwareTimer.Tick += new EventHandler(UpdateFirmwareTimer_Tick);
@@ -102,42 +102,42 @@ namespace PritaTix.WindowControl.FirmwareUpdate
 
             //DLL LOAD
 
-            if (Functions.DLLHandle == IntPtr.Zero)
+            if (Define.DLLHandle == IntPtr.Zero)
             {
-                Functions.DLLHandle = NativeMethods.LoadLibrary(Functions.ISPDLL);
+                Define.DLLHandle = NativeMethods.LoadLibrary(Define.ISPDLL);
 
-                Functions.GetDLLProHandle = NativeMethods.GetProcAddress(Functions.DLLHandle, "SnxISP_SetXtalEnable");
-                UpdateFirmware.SetXtalEnable = (UpdateFirmware.SnxISP_SetXtalEnable)Marshal.GetDelegateForFunctionPointer(Functions.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_SetXtalEnable));
+                Define.GetDLLProHandle = NativeMethods.GetProcAddress(Define.DLLHandle, "SnxISP_SetXtalEnable");
+                UpdateFirmware.SetXtalEnable = (UpdateFirmware.SnxISP_SetXtalEnable)Marshal.GetDelegateForFunctionPointer(Define.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_SetXtalEnable));
 
-                Functions.GetDLLProHandle = NativeMethods.GetProcAddress(Functions.DLLHandle, "SnxISP_SetVendorID");
-                UpdateFirmware.SetVendorID = (UpdateFirmware.SnxISP_SetVendorID)Marshal.GetDelegateForFunctionPointer(Functions.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_SetVendorID));
+                Define.GetDLLProHandle = NativeMethods.GetProcAddress(Define.DLLHandle, "SnxISP_SetVendorID");
+                UpdateFirmware.SetVendorID = (UpdateFirmware.SnxISP_SetVendorID)Marshal.GetDelegateForFunctionPointer(Define.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_SetVendorID));
 
-                Functions.GetDLLProHandle = NativeMethods.GetProcAddress(Functions.DLLHandle, "SnxISP_SetProductID");
-                UpdateFirmware.SetProductID = (UpdateFirmware.SnxISP_SetProductID)Marshal.GetDelegateForFunctionPointer(Functions.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_SetProductID));
+                Define.GetDLLProHandle = NativeMethods.GetProcAddress(Define.DLLHandle, "SnxISP_SetProductID");
+                UpdateFirmware.SetProductID = (UpdateFirmware.SnxISP_SetProductID)Marshal.GetDelegateForFunctionPointer(Define.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_SetProductID));
 
-                Functions.GetDLLProHandle = NativeMethods.GetProcAddress(Functions.DLLHandle, "SnxISP_GetLastErrorCode");
-                UpdateFirmware.GetLastErrorCode = (UpdateFirmware.SnxISP_GetLastErrorCode)Marshal.GetDelegateForFunctionPointer(Functions.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_GetLastErrorCode));
+                Define.GetDLLProHandle = NativeMethods.GetProcAddress(Define.DLLHandle, "SnxISP_GetLastErrorCode");
+                UpdateFirmware.GetLastErrorCode = (UpdateFirmware.SnxISP_GetLastErrorCode)Marshal.GetDelegateForFunctionPointer(Define.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_GetLastErrorCode));
 
-                Functions.GetDLLProHandle = NativeMethods.GetProcAddress(Functions.DLLHandle, "SnxISP_GetISPProcessPos");
-                UpdateFirmware.GetISPProcessPos = (UpdateFirmware.SnxISP_GetISPProcessPos)Marshal.GetDelegateForFunctionPointer(Functions.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_GetISPProcessPos));
+                Define.GetDLLProHandle = NativeMethods.GetProcAddress(Define.DLLHandle, "SnxISP_GetISPProcessPos");
+                UpdateFirmware.GetISPProcessPos = (UpdateFirmware.SnxISP_GetISPProcessPos)Marshal.GetDelegateForFunctionPointer(Define.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_GetISPProcessPos));
 
-                Functions.GetDLLProHandle = NativeMethods.GetProcAddress(Functions.DLLHandle, "SnxISP_SetChipName");
-                UpdateFirmware.SetChipName = (UpdateFirmware.SnxISP_SetChipName)Marshal.GetDelegateForFunctionPointer(Functions.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_SetChipName));
+                Define.GetDLLProHandle = NativeMethods.GetProcAddress(Define.DLLHandle, "SnxISP_SetChipName");
+                UpdateFirmware.SetChipName = (UpdateFirmware.SnxISP_SetChipName)Marshal.GetDelegateForFunctionPointer(Define.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_SetChipName));
 
-                Functions.GetDLLProHandle = NativeMethods.GetProcAddress(Functions.DLLHandle, "SnxISP_LoadSN8FileData");
-                UpdateFirmware.LoadSN8FileData = (UpdateFirmware.SnxISP_LoadSN8FileData)Marshal.GetDelegateForFunctionPointer(Functions.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_LoadSN8FileData));
+                Define.GetDLLProHandle = NativeMethods.GetProcAddress(Define.DLLHandle, "SnxISP_LoadSN8FileData");
+                UpdateFirmware.LoadSN8FileData = (UpdateFirmware.SnxISP_LoadSN8FileData)Marshal.GetDelegateForFunctionPointer(Define.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_LoadSN8FileData));
 
-                Functions.GetDLLProHandle = NativeMethods.GetProcAddress(Functions.DLLHandle, "SnxISP_GetSN8CheckSum");
-                UpdateFirmware.GetSN8CheckSum = (UpdateFirmware.SnxISP_GetSN8CheckSum)Marshal.GetDelegateForFunctionPointer(Functions.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_GetSN8CheckSum));
+                Define.GetDLLProHandle = NativeMethods.GetProcAddress(Define.DLLHandle, "SnxISP_GetSN8CheckSum");
+                UpdateFirmware.GetSN8CheckSum = (UpdateFirmware.SnxISP_GetSN8CheckSum)Marshal.GetDelegateForFunctionPointer(Define.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_GetSN8CheckSum));
 
-                Functions.GetDLLProHandle = NativeMethods.GetProcAddress(Functions.DLLHandle, "SnxISP_SetPassword");
-                UpdateFirmware.SetPassword = (UpdateFirmware.SnxISP_SetPassword)Marshal.GetDelegateForFunctionPointer(Functions.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_SetPassword));
+                Define.GetDLLProHandle = NativeMethods.GetProcAddress(Define.DLLHandle, "SnxISP_SetPassword");
+                UpdateFirmware.SetPassword = (UpdateFirmware.SnxISP_SetPassword)Marshal.GetDelegateForFunctionPointer(Define.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_SetPassword));
 
-                Functions.GetDLLProHandle = NativeMethods.GetProcAddress(Functions.DLLHandle, "SnxISP_LoadBuffer");
-                UpdateFirmware.LoadBuffer = (UpdateFirmware.SnxISP_LoadBuffer)Marshal.GetDelegateForFunctionPointer(Functions.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_LoadBuffer));
+                Define.GetDLLProHandle = NativeMethods.GetProcAddress(Define.DLLHandle, "SnxISP_LoadBuffer");
+                UpdateFirmware.LoadBuffer = (UpdateFirmware.SnxISP_LoadBuffer)Marshal.GetDelegateForFunctionPointer(Define.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_LoadBuffer));
 
-                Functions.GetDLLProHandle = NativeMethods.GetProcAddress(Functions.DLLHandle, "SnxISP_StartISP");
-                UpdateFirmware.StartISP = (UpdateFirmware.SnxISP_StartISP)Marshal.GetDelegateForFunctionPointer(Functions.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_StartISP));
+                Define.GetDLLProHandle = NativeMethods.GetProcAddress(Define.DLLHandle, "SnxISP_StartISP");
+                UpdateFirmware.StartISP = (UpdateFirmware.SnxISP_StartISP)Marshal.GetDelegateForFunctionPointer(Define.GetDLLProHandle, typeof(UpdateFirmware.SnxISP_StartISP));
 
                 UpdateFirmware.SetXtalEnable(false);
                 UpdateFirmware.SetVendorID(VID);

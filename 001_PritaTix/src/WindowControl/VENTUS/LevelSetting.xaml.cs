@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using PritaTix.MainPage;
+using MainPage;
 using System.Windows.Interop;
 using System.Runtime.InteropServices;
 using System.Timers;//參照。

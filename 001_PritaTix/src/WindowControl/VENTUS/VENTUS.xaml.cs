@@ -10,8 +10,8 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
 using System.Windows.Interop;
-using PritaTix.MainPage;
-using PritaTix.EEPROM;
+using MainPage;
+using EEPROM;
 using PritaTix.Properties;
 using PritaTix.Warning;
 
