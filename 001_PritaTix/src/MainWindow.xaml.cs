@@ -622,15 +622,15 @@ namespace PritaTix
             // calls below do not return null.
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.CreateSubKey("Pridalin eSPOTRS");
+            Regkey = Regkey.CreateSubKey("PridaRia");
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("Pridalin eSPOTRS", true);
+            Regkey = Regkey.OpenSubKey("PridaRia", true);
             Regkey = Regkey.CreateSubKey("GAMING MOUSE");
             //OSDKEY
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("Pridalin eSPOTRS", true);
+            Regkey = Regkey.OpenSubKey("PridaRia", true);
             Regkey = Regkey.OpenSubKey("GAMING MOUSE", true);
             // A missing value counts as on, so the first click turns the helper off.
             if (Regkey.GetValue("OSD") == null)
@@ -913,7 +913,7 @@ namespace PritaTix
             }
             try
             {
-                if(App.Args[0] != "true")
+                if(App.Args[0] != "-s")
                     notifyIcon.ShowBalloonTip(2000, MainPage.Language.BonusName, MainPage.Language.BonusName, ToolTipIcon.Warning);
             }
             catch (SystemException)
@@ -921,15 +921,15 @@ namespace PritaTix
             }
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.CreateSubKey("Pridalin eSPOTRS");
+            Regkey = Regkey.CreateSubKey("PridaRia");
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("Pridalin eSPOTRS", true);
+            Regkey = Regkey.OpenSubKey("PridaRia", true);
             Regkey = Regkey.CreateSubKey("GAMING MOUSE");
             //OSDKEY
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("Pridalin eSPOTRS", true);
+            Regkey = Regkey.OpenSubKey("PridaRia", true);
             Regkey = Regkey.OpenSubKey("GAMING MOUSE", true);
             // A missing OSD value counts as on, so the helper is started on first run.
             if (Regkey.GetValue("OSD") == null)
@@ -967,21 +967,21 @@ namespace PritaTix
         {
             RegistryKey Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.CreateSubKey("Pridalin eSPOTRS");
+            Regkey = Regkey.CreateSubKey("PridaRia");
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("Pridalin eSPOTRS", true);
+            Regkey = Regkey.OpenSubKey("PridaRia", true);
             Regkey = Regkey.CreateSubKey("GAMING MOUSE");
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("Pridalin eSPOTRS", true);
+            Regkey = Regkey.OpenSubKey("PridaRia", true);
             Regkey = Regkey.OpenSubKey("GAMING MOUSE", true);
             // The model subkey is created if absent so the read-only open below finds it.
             Regkey = Regkey.CreateSubKey(ModelName);
             //檢查設定檔
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("Pridalin eSPOTRS", true);
+            Regkey = Regkey.OpenSubKey("PridaRia", true);
             Regkey = Regkey.OpenSubKey("GAMING MOUSE", true);
             Regkey = Regkey.OpenSubKey(ModelName);
             string[] TempString = { "", "", "" }; ;
@@ -1125,14 +1125,14 @@ namespace PritaTix
         {
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.CreateSubKey("Pridalin eSPOTRS");
+            Regkey = Regkey.CreateSubKey("PridaRia");
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("Pridalin eSPOTRS", true);
+            Regkey = Regkey.OpenSubKey("PridaRia", true);
             Regkey = Regkey.CreateSubKey("GAMING MOUSE");
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("Pridalin eSPOTRS", true);
+            Regkey = Regkey.OpenSubKey("PridaRia", true);
             Regkey = Regkey.OpenSubKey("GAMING MOUSE", true);
             if (Regkey.GetValue("OSDHandle") != null)
             {
@@ -1147,14 +1147,14 @@ namespace PritaTix
         {
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.CreateSubKey("Pridalin eSPOTRS");
+            Regkey = Regkey.CreateSubKey("PridaRia");
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("Pridalin eSPOTRS", true);
+            Regkey = Regkey.OpenSubKey("PridaRia", true);
             Regkey = Regkey.CreateSubKey("GAMING MOUSE");
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("Pridalin eSPOTRS", true);
+            Regkey = Regkey.OpenSubKey("PridaRia", true);
             Regkey = Regkey.OpenSubKey("GAMING MOUSE", true);
             if (Regkey.GetValue("BLACKV2Handle") != null)
             {
@@ -1169,14 +1169,14 @@ namespace PritaTix
         {
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.CreateSubKey("Pridalin eSPOTRS");
+            Regkey = Regkey.CreateSubKey("PridaRia");
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("Pridalin eSPOTRS", true);
+            Regkey = Regkey.OpenSubKey("PridaRia", true);
             Regkey = Regkey.CreateSubKey("GAMING MOUSE");
             Regkey = Registry.CurrentUser;
             Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("Pridalin eSPOTRS", true);
+            Regkey = Regkey.OpenSubKey("PridaRia", true);
             Regkey = Regkey.OpenSubKey("GAMING MOUSE", true);
             if (Regkey.GetValue("VENTUSHandle") != null)
             {

@@ -648,7 +648,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                     break;
                 //开启应用程式
                 case 0x0F:
-                    KeyString = MainPage.Functions.VENTUXSRunApp(NowProfile, ButtonNum, false)[1];
+                    KeyString = MainPage.Functions.BLACKV2RunApp(NowProfile, ButtonNum, false)[1];
                     break;
                 //DPI+
                 case 0x10:
@@ -1897,7 +1897,7 @@ namespace PritaTix.WindowControl.FBLACKV2
             {
                 ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileName[i - 135];
             }
-            for (int i = 181; 383 > i; i++)
+            for (int i = 181; 473 > i; i++)
             {
                 ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro1[i - 181];
             }
@@ -2832,37 +2832,41 @@ namespace PritaTix.WindowControl.FBLACKV2
                     }
                     #region 讀取Macro
 
-                    for (int i = 181; 331> i; i++)
+                    for (int i = 181; 473 > i; i++)
                     {
                         EEPROM.EEPROMAddress.ProfileMacro1[i - 181] = ProData[i];
                     }
-                    for (int i = 421; 661 > i; i++)
+                    for (int i = 473; 765 > i; i++)
                     {
-                        EEPROM.EEPROMAddress.ProfileMacro2[i - 181 - 240] = ProData[i];
+                        EEPROM.EEPROMAddress.ProfileMacro2[i - 181 - 292] = ProData[i];
                     }
-                    for (int i = 661; 901 > i; i++)
+                    for (int i = 765; 1057 > i; i++)
                     {
-                        EEPROM.EEPROMAddress.ProfileMacro3[i - 181 - 2 * 240] = ProData[i];
+                        EEPROM.EEPROMAddress.ProfileMacro3[i - 181 - 2 * 292] = ProData[i];
                     }
-                    for (int i = 901; 1141> i; i++)
+                    for (int i = 1057; 1349 > i; i++)
                     {
-                        EEPROM.EEPROMAddress.ProfileMacro4[i - 181 - 3 * 240] = ProData[i];
+                        EEPROM.EEPROMAddress.ProfileMacro4[i - 181 - 3 * 292] = ProData[i];
                     }
-                    for (int i = 1141; 1381> i; i++)
+                    for (int i = 1349; 1641 > i; i++)
                     {
-                        EEPROM.EEPROMAddress.ProfileMacro5[i - 181 - 4 * 240] = ProData[i];
+                        EEPROM.EEPROMAddress.ProfileMacro5[i - 181 - 4 * 292] = ProData[i];
                     }
-                    for (int i = 1381; 1621> i; i++)
+                    for (int i = 1641; 1933 > i; i++)
                     {
-                        EEPROM.EEPROMAddress.ProfileMacro6[i - 181 - 5 * 240] = ProData[i];
+                        EEPROM.EEPROMAddress.ProfileMacro6[i - 181 - 5 * 292] = ProData[i];
                     }
-                    for (int i = 1621; 1861> i; i++)
+                    for (int i = 1933; 2225 > i; i++)
                     {
-                        EEPROM.EEPROMAddress.ProfileMacro7[i - 181 - 6 * 240] = ProData[i];
+                        EEPROM.EEPROMAddress.ProfileMacro7[i - 181 - 6 * 292] = ProData[i];
                     }
-                    for (int i = 1861; 2101> i; i++)
+                    for (int i = 2225; 2517 > i; i++)
                     {
-                        EEPROM.EEPROMAddress.ProfileMacro8[i - 181 - 7 * 240] = ProfileAllData[i];
+                        EEPROM.EEPROMAddress.ProfileMacro8[i - 181 - 7 * 292] = ProData[i];
+                    }
+                    for (int i = 2517; 2809 > i; i++)
+                    {
+                        EEPROM.EEPROMAddress.ProfileMacro9[i - 181 - 8 * 292] = ProData[i];
                     }
                     #endregion
                     #region 分Profile化

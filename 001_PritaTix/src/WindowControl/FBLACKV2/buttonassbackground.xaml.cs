@@ -113,7 +113,7 @@ namespace PritaTix.WindowControl.FBLACKV2
         /// The folder ends with a backslash so file names can be appended to it and stripped from
         /// found paths directly.
         /// </summary>
-        string MacroFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\Pridalin eSPOTRS\GAMING MOUSE\BLACK V2\Macro\";
+        string MacroFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\PridaRia\GAMING MOUSE\BLACK V2\Macro\";
 
         byte[] BProfileData;
         byte[] BProfileRawData;
@@ -586,8 +586,8 @@ namespace PritaTix.WindowControl.FBLACKV2
                         case 0:
                             switch (BProfileData[25 + 4 * ButtonNum])
                             {
-                                case 234: SingleKeyFunction.SelectedIndex = 9; break;
-                                case 233: SingleKeyFunction.SelectedIndex = 8; break;
+                                case 234: SingleKeyFunction.SelectedIndex = 8; break;
+                                case 233: SingleKeyFunction.SelectedIndex = 9; break;
                                 case 181: SingleKeyFunction.SelectedIndex = 13; break;
                                 case 182: SingleKeyFunction.SelectedIndex = 14; break;
                                 case 205: SingleKeyFunction.SelectedIndex = 12; break;
@@ -1080,21 +1080,21 @@ namespace PritaTix.WindowControl.FBLACKV2
             // first and the chain is then reopened writable from the root.
             RegistryKey hklm = Registry.CurrentUser;
             hklm = hklm.OpenSubKey("Software", true);
-            hklm = hklm.CreateSubKey("Pridalin eSPOTRS");
+            hklm = hklm.CreateSubKey("PridaRia");
             hklm = Registry.CurrentUser;
             hklm = hklm.OpenSubKey("Software", true);
-            hklm = hklm.OpenSubKey("Pridalin eSPOTRS", true);
+            hklm = hklm.OpenSubKey("PridaRia", true);
             hklm = hklm.CreateSubKey("GAMING MOUSE");
             hklm = Registry.CurrentUser;
             hklm = hklm.OpenSubKey("Software", true);
-            hklm = hklm.OpenSubKey("Pridalin eSPOTRS", true);
+            hklm = hklm.OpenSubKey("PridaRia", true);
             hklm = hklm.OpenSubKey("GAMING MOUSE", true);
-            hklm = hklm.CreateSubKey("VENTUSX");
+            hklm = hklm.CreateSubKey("BLACK V2");
             hklm = Registry.CurrentUser;
             hklm = hklm.OpenSubKey("Software", true);
-            hklm = hklm.OpenSubKey("Pridalin eSPOTRS", true);
+            hklm = hklm.OpenSubKey("PridaRia", true);
             hklm = hklm.OpenSubKey("GAMING MOUSE", true);
-            hklm = hklm.OpenSubKey("VENTUSX", true);
+            hklm = hklm.OpenSubKey("BLACK V2", true);
             // This writes back the launch entry read in switchProfile. The file picker does not
             // update LaunchApp.
             hklm.SetValue("Profile" + Define.NowProfile + "Button" + ButtonNum + "App", LaunchApp[0]);
@@ -2756,19 +2756,19 @@ namespace PritaTix.WindowControl.FBLACKV2
             string[] F = WinFormControls.SelectLinkFile(false);
             RegistryKey hklm = Registry.CurrentUser;
             hklm = hklm.OpenSubKey("Software", true);
-            hklm = hklm.CreateSubKey("Pridalin eSPOTRS");
+            hklm = hklm.CreateSubKey("PridaRia");
             hklm = Registry.CurrentUser;
             hklm = hklm.OpenSubKey("Software", true);
-            hklm = hklm.OpenSubKey("Pridalin eSPOTRS", true);
+            hklm = hklm.OpenSubKey("PridaRia", true);
             hklm = hklm.CreateSubKey("GAMING MOUSE");
             hklm = Registry.CurrentUser;
             hklm = hklm.OpenSubKey("Software", true);
-            hklm = hklm.OpenSubKey("Pridalin eSPOTRS", true);
+            hklm = hklm.OpenSubKey("PridaRia", true);
             hklm = hklm.OpenSubKey("GAMING MOUSE", true);
             hklm = hklm.CreateSubKey("BLACK V2");
             hklm = Registry.CurrentUser;
             hklm = hklm.OpenSubKey("Software", true);
-            hklm = hklm.OpenSubKey("Pridalin eSPOTRS", true);
+            hklm = hklm.OpenSubKey("PridaRia", true);
             hklm = hklm.OpenSubKey("GAMING MOUSE", true);
             hklm = hklm.OpenSubKey("BLACK V2", true);
             hklm.SetValue("Profile" + Define.NowProfile + "Button" + ButtonNum + "App", F[0]);

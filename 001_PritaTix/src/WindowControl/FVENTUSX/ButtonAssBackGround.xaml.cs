@@ -35,7 +35,7 @@ namespace PritaTix.WindowControl.FVENTUSX
         /// <summary>實心畫刷(白色)</summary>
         private SolidColorBrush Color1 = new SolidColorBrush(System.Windows.Media.Color.FromRgb(255, 255, 255));
         /// <summary>巨集檔案存放路徑</summary>
-        private string MacroFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\Pridalin eSPOTRS\GAMING MOUSE\VENTUSX\Macro\";
+        private string MacroFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\PridaRia\GAMING MOUSE\VENTUSX\Macro\";
         /// <summary>RAW HID巨集記錄儲存變數</summary>
         private MainPage.Macro.Macrox KeyData = new MainPage.Macro.Macrox();
         /// <summary>應用程式名稱與案例</summary>
@@ -481,10 +481,10 @@ namespace PritaTix.WindowControl.FVENTUSX
                             switch (BProfileData[28 + (5 * ButtonNum)])
                             {
                                 case 0xEA://Mute
-                                    SingleKeyFunction.SelectedIndex = 9;
+                                    SingleKeyFunction.SelectedIndex = 8;
                                     break;
                                 case 0xE9://+
-                                    SingleKeyFunction.SelectedIndex = 8;
+                                    SingleKeyFunction.SelectedIndex = 9;
                                     break;
                                 case 0xB5://Next
                                     SingleKeyFunction.SelectedIndex = 13;
@@ -995,19 +995,19 @@ namespace PritaTix.WindowControl.FVENTUSX
             RegistryKey Data;
             Data = Registry.CurrentUser;
             Data = Data.OpenSubKey("Software", true);
-            Data = Data.CreateSubKey("Pridalin eSPOTRS");
+            Data = Data.CreateSubKey("PridaRia");
             Data = Registry.CurrentUser;
             Data = Data.OpenSubKey("Software", true);
-            Data = Data.OpenSubKey("Pridalin eSPOTRS", true);
+            Data = Data.OpenSubKey("PridaRia", true);
             Data = Data.CreateSubKey("GAMING MOUSE");
             Data = Registry.CurrentUser;
             Data = Data.OpenSubKey("Software", true);
-            Data = Data.OpenSubKey("Pridalin eSPOTRS", true);
+            Data = Data.OpenSubKey("PridaRia", true);
             Data = Data.OpenSubKey("GAMING MOUSE", true);
             Data = Data.CreateSubKey("VENTUSX");
             Data = Registry.CurrentUser;
             Data = Data.OpenSubKey("Software", true);
-            Data = Data.OpenSubKey("Pridalin eSPOTRS", true);
+            Data = Data.OpenSubKey("PridaRia", true);
             Data = Data.OpenSubKey("GAMING MOUSE", true);
             Data = Data.OpenSubKey("VENTUSX", true);
             // Value names combine profile and button: profile 1 with button 3 gives
@@ -2322,19 +2322,19 @@ namespace PritaTix.WindowControl.FVENTUSX
             RegistryKey Data;
             Data = Registry.CurrentUser;
             Data = Data.OpenSubKey("Software", true);
-            Data = Data.CreateSubKey("Pridalin eSPOTRS");
+            Data = Data.CreateSubKey("PridaRia");
             Data = Registry.CurrentUser;
             Data = Data.OpenSubKey("Software", true);
-            Data = Data.OpenSubKey("Pridalin eSPOTRS", true);
+            Data = Data.OpenSubKey("PridaRia", true);
             Data = Data.CreateSubKey("GAMING MOUSE");
             Data = Registry.CurrentUser;
             Data = Data.OpenSubKey("Software", true);
-            Data = Data.OpenSubKey("Pridalin eSPOTRS", true);
+            Data = Data.OpenSubKey("PridaRia", true);
             Data = Data.OpenSubKey("GAMING MOUSE", true);
             Data = Data.CreateSubKey("VENTUSX");
             Data = Registry.CurrentUser;
             Data = Data.OpenSubKey("Software", true);
-            Data = Data.OpenSubKey("Pridalin eSPOTRS", true);
+            Data = Data.OpenSubKey("PridaRia", true);
             Data = Data.OpenSubKey("GAMING MOUSE", true);
             Data = Data.OpenSubKey("VENTUSX", true);
             // Same value names as in Cancel, keyed by profile and button.

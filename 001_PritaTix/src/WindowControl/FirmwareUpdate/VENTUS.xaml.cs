@@ -307,7 +307,7 @@ namespace PritaTix.WindowControl.FirmwareUpdate
             {
                 // File.Delete does not throw for a missing file. Any other I/O error is ignored so
                 // closing still goes ahead.
-                File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Pridalin eSPOTRS\\File");
+                File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\PridaRia\\File");
             }
             catch (System.SystemException)
             {

@@ -770,10 +770,10 @@ namespace PritaTix.WindowControl.VENTUS
 					switch (BProfileData[25 + 4 * ButtonNum])
 					{
 					case 234:
-						SingleKeyFunction.SelectedIndex = 9;
+						SingleKeyFunction.SelectedIndex = 8;
 						break;
 					case 233:
-						SingleKeyFunction.SelectedIndex = 8;
+						SingleKeyFunction.SelectedIndex = 9;
 						break;
 					case 181:
 						SingleKeyFunction.SelectedIndex = 13;
@@ -1216,12 +1216,12 @@ namespace PritaTix.WindowControl.VENTUS
 			registryKey = registryKey.OpenSubKey("Software", writable: true);
 			registryKey = registryKey.OpenSubKey("PridaRia", writable: true);
 			registryKey = registryKey.OpenSubKey("GAMING MOUSE", writable: true);
-			registryKey = registryKey.CreateSubKey("VENTUSX");
+			registryKey = registryKey.CreateSubKey("VENTUS");
 			registryKey = Registry.CurrentUser;
 			registryKey = registryKey.OpenSubKey("Software", writable: true);
 			registryKey = registryKey.OpenSubKey("PridaRia", writable: true);
 			registryKey = registryKey.OpenSubKey("GAMING MOUSE", writable: true);
-			registryKey = registryKey.OpenSubKey("VENTUSX", writable: true);
+			registryKey = registryKey.OpenSubKey("VENTUS", writable: true);
 			registryKey.SetValue(string.Concat("Profile", MainPage.Define.NowProfile, "Button", ButtonNum, "App"), LaunchApp[0]);
 			registryKey.SetValue(string.Concat("Profile", MainPage.Define.NowProfile, "Button", ButtonNum, "AppName"), LaunchApp[1]);
 			MainPage.Functions.SetFeature(new byte[5]

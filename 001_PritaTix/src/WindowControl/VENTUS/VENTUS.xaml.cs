@@ -28,8 +28,8 @@ namespace PritaTix.WindowControl.VENTUS
         private Window BWindow, PopWindow, LightWindow, PerformaceWindow, MacroWindow;
         private SolidColorBrush Color1 = new SolidColorBrush(Color.FromRgb(255, 255, 255));
         private string ProfileOFF = "";
-        private string MacroFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Tt eSPOTRS\\GAMING MOUSE\\VENTUS\\Macro\\";
-        private string ProfileFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Tt eSPOTRS\\GAMING MOUSE\\VENTUS\\Profile\\";
+        private string MacroFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\PridaRia\\GAMING MOUSE\\VENTUS\\Macro\\";
+        private string ProfileFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\PridaRia\\GAMING MOUSE\\VENTUS\\Profile\\";
         private string ModelName = "VENTUS";
         private void PathUIString()
         {
@@ -269,19 +269,19 @@ namespace PritaTix.WindowControl.VENTUS
                 // key does not return null. The same chain appears in the link handlers.
                 Microsoft.Win32.RegistryKey R = Microsoft.Win32.Registry.CurrentUser;
                 R = R.OpenSubKey("Software", true);
-                R = R.CreateSubKey("Tt eSPOTRS");
+                R = R.CreateSubKey("PridaRia");
                 R = Microsoft.Win32.Registry.CurrentUser;
                 R = R.OpenSubKey("Software", true);
-                R = R.OpenSubKey("Tt eSPOTRS", true);
+                R = R.OpenSubKey("PridaRia", true);
                 R = R.CreateSubKey("GAMING MOUSE");
                 R = Microsoft.Win32.Registry.CurrentUser;
                 R = R.OpenSubKey("Software", true);
-                R = R.OpenSubKey("Tt eSPOTRS", true);
+                R = R.OpenSubKey("PridaRia", true);
                 R = R.OpenSubKey("GAMING MOUSE", true);
                 R = R.CreateSubKey(ModelName);
                 R = Microsoft.Win32.Registry.CurrentUser;
                 R = R.OpenSubKey("Software", true);
-                R = R.OpenSubKey("Tt eSPOTRS", true);
+                R = R.OpenSubKey("PridaRia", true);
                 R = R.OpenSubKey("GAMING MOUSE", true);
                 R = R.OpenSubKey(ModelName, true);
                 // Setting LinkB here raises LinkB_Checked or LinkB_Unchecked when its state
@@ -656,7 +656,7 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                 case 14:    //Lighting
                     break;
                 case 15:    //Run Application
-                    Result = Functions.VENTUXSRunApp(NowProfile, ButtonNum,false)[1];
+                    Result = Functions.VENTUSRunApp(NowProfile, ButtonNum,false)[1];
                     break;
                 case 16:    //fw切換器
                     Result = MainPage.Language.Text019;
@@ -1108,11 +1108,11 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
             Functions.RegRawInput(hwnd);
             #endregion
             #region Write LinkToApp to Regedit
-            Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true).CreateSubKey("Tt eSPOTRS");
-            Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true).OpenSubKey("Tt eSPOTRS", true).CreateSubKey("GAMING MOUSE");
+            Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true).CreateSubKey("PridaRia");
+            Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true).OpenSubKey("PridaRia", true).CreateSubKey("GAMING MOUSE");
             // The window handle is stored under the per-user key. This gives outside code a target
             // for the 0xffff message, which WndProc turns into a profile switch.
-            Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true).OpenSubKey("Tt eSPOTRS", true).OpenSubKey("GAMING MOUSE", true).SetValue("VENTUSHandle", hwnd);
+            Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true).OpenSubKey("PridaRia", true).OpenSubKey("GAMING MOUSE", true).SetValue("VENTUSHandle", hwnd);
             #endregion
         }
         #endregion
@@ -1816,7 +1816,7 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                     ProfileAllData[i] = EEPROMAddress.ProfileName[i - 135];
                 }
                 #endregion
-                for (int i = 181; 383 > i; i++)
+                for (int i = 181; 473 > i; i++)
                 {
                     ProfileAllData[i] = EEPROMAddress.ProfileMacro1[i - 181];
                 }
@@ -2331,19 +2331,19 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
             #region Write LinkToApp to Regedit
             Microsoft.Win32.RegistryKey R = Microsoft.Win32.Registry.CurrentUser;
             R = R.OpenSubKey("Software", true);
-            R = R.CreateSubKey("Tt eSPOTRS");
+            R = R.CreateSubKey("PridaRia");
             R = Microsoft.Win32.Registry.CurrentUser;
             R = R.OpenSubKey("Software", true);
-            R = R.OpenSubKey("Tt eSPOTRS", true);
+            R = R.OpenSubKey("PridaRia", true);
             R = R.CreateSubKey("GAMING MOUSE");
             R = Microsoft.Win32.Registry.CurrentUser;
             R = R.OpenSubKey("Software", true);
-            R = R.OpenSubKey("Tt eSPOTRS", true);
+            R = R.OpenSubKey("PridaRia", true);
             R = R.OpenSubKey("GAMING MOUSE", true);
             R = R.CreateSubKey(ModelName);
             R = Microsoft.Win32.Registry.CurrentUser;
             R = R.OpenSubKey("Software", true);
-            R = R.OpenSubKey("Tt eSPOTRS", true);
+            R = R.OpenSubKey("PridaRia", true);
             R = R.OpenSubKey("GAMING MOUSE", true);
             R = R.OpenSubKey(ModelName, true);
             #endregion
@@ -2780,37 +2780,41 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                     {
                         EEPROMAddress.ProfileName[i] = ProfileData[88 + i];
                     }
-                    for (int i = 181; 331 > i; i++)
+                    for (int i = 181; 473 > i; i++)
                     {
                         EEPROMAddress.ProfileMacro1[i - 181] = ProfileData[i];
                     }
-                    for (int i = 421; 661 > i; i++)
+                    for (int i = 473; 765 > i; i++)
                     {
-                        EEPROMAddress.ProfileMacro2[i - 181 - 240] = ProfileData[i];
+                        EEPROMAddress.ProfileMacro2[i - 181 - 292] = ProfileData[i];
                     }
-                    for (int i = 661; 901 > i; i++)
+                    for (int i = 765; 1057 > i; i++)
                     {
-                        EEPROMAddress.ProfileMacro3[i - 181 - 480] = ProfileData[i];
+                        EEPROMAddress.ProfileMacro3[i - 181 - 584] = ProfileData[i];
                     }
-                    for (int i = 901; 1141 > i; i++)
+                    for (int i = 1057; 1349 > i; i++)
                     {
-                        EEPROMAddress.ProfileMacro4[i - 181 - 720] = ProfileData[i];
+                        EEPROMAddress.ProfileMacro4[i - 181 - 876] = ProfileData[i];
                     }
-                    for (int i = 1141; 1381 > i; i++)
+                    for (int i = 1349; 1641 > i; i++)
                     {
-                        EEPROMAddress.ProfileMacro5[i - 181 - 960] = ProfileData[i];
+                        EEPROMAddress.ProfileMacro5[i - 181 - 1168] = ProfileData[i];
                     }
-                    for (int i = 1381; 1621 > i; i++)
+                    for (int i = 1641; 1933 > i; i++)
                     {
-                        EEPROMAddress.ProfileMacro6[i - 181 - 1200] = ProfileData[i];
+                        EEPROMAddress.ProfileMacro6[i - 181 - 1460] = ProfileData[i];
                     }
-                    for (int i = 1621; 1861 > i; i++)
+                    for (int i = 1933; 2225 > i; i++)
                     {
-                        EEPROMAddress.ProfileMacro7[i - 181 - 1440] = ProfileData[i];
+                        EEPROMAddress.ProfileMacro7[i - 181 - 1752] = ProfileData[i];
                     }
-                    for (int i = 1861; 2101 > i; i++)
+                    for (int i = 2225; 2517 > i; i++)
                     {
-                        EEPROMAddress.ProfileMacro8[i - 181 - 1680] = ProfileAllData[i];
+                        EEPROMAddress.ProfileMacro8[i - 181 - 2044] = ProfileData[i];
+                    }
+                    for (int i = 2517; 2809 > i; i++)
+                    {
+                        EEPROMAddress.ProfileMacro9[i - 181 - 2336] = ProfileData[i];
                     }
                     switch (NowProfile)
                     {
@@ -3086,19 +3090,19 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
         {
             Microsoft.Win32.RegistryKey R = Microsoft.Win32.Registry.CurrentUser;
             R = R.OpenSubKey("Software", true);
-            R = R.CreateSubKey("Tt eSPOTRS");
+            R = R.CreateSubKey("PridaRia");
             R = Microsoft.Win32.Registry.CurrentUser;
             R = R.OpenSubKey("Software", true);
-            R = R.OpenSubKey("Tt eSPOTRS", true);
+            R = R.OpenSubKey("PridaRia", true);
             R = R.CreateSubKey("GAMING MOUSE");
             R = Microsoft.Win32.Registry.CurrentUser;
             R = R.OpenSubKey("Software", true);
-            R = R.OpenSubKey("Tt eSPOTRS", true);
+            R = R.OpenSubKey("PridaRia", true);
             R = R.OpenSubKey("GAMING MOUSE", true);
             R = R.CreateSubKey(ModelName);
             R = Microsoft.Win32.Registry.CurrentUser;
             R = R.OpenSubKey("Software", true);
-            R = R.OpenSubKey("Tt eSPOTRS", true);
+            R = R.OpenSubKey("PridaRia", true);
             R = R.OpenSubKey("GAMING MOUSE", true);
             R = R.OpenSubKey(ModelName, true);
             switch (NowProfile)
@@ -3119,19 +3123,19 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
         {
             Microsoft.Win32.RegistryKey R = Microsoft.Win32.Registry.CurrentUser;
             R = R.OpenSubKey("Software", true);
-            R = R.CreateSubKey("Tt eSPOTRS");
+            R = R.CreateSubKey("PridaRia");
             R = Microsoft.Win32.Registry.CurrentUser;
             R = R.OpenSubKey("Software", true);
-            R = R.OpenSubKey("Tt eSPOTRS", true);
+            R = R.OpenSubKey("PridaRia", true);
             R = R.CreateSubKey("GAMING MOUSE");
             R = Microsoft.Win32.Registry.CurrentUser;
             R = R.OpenSubKey("Software", true);
-            R = R.OpenSubKey("Tt eSPOTRS", true);
+            R = R.OpenSubKey("PridaRia", true);
             R = R.OpenSubKey("GAMING MOUSE", true);
             R = R.CreateSubKey(ModelName);
             R = Microsoft.Win32.Registry.CurrentUser;
             R = R.OpenSubKey("Software", true);
-            R = R.OpenSubKey("Tt eSPOTRS", true);
+            R = R.OpenSubKey("PridaRia", true);
             R = R.OpenSubKey("GAMING MOUSE", true);
             R = R.OpenSubKey(ModelName, true);
             switch (NowProfile)
