@@ -193,13 +193,13 @@ namespace MainPage
             Text011 = "Sensitivity";
             Text012 = "DPI Up";
             Text013 = "DPI Down";
-            Text014 = "Profile Cycle";
+            Text014 = "DPI Shift";
             Text015 = "DPI Cycle";
             Text016 = "DPI Up";
             Text017 = "DPI Down";
             Text018 = "DPI Cycle";
-            Text019 = "Sniper";
-            Text020 = "Profile Cycle";
+            Text019 = "Sensitivity";
+            Text020 = "DPI Shift";
             Text021 = "DPI Lock";
             Text022 = "Launch Program";
             Text023 = "Disable";
