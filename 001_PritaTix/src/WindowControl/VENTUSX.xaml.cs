@@ -3142,7 +3142,7 @@ namespace PritaTix.WindowControl
                     }
 
 
-                    for (int i = 181; 181 + 150 > i; i++)
+                    for (int i = 181; 181 + 240 > i; i++)
                     {
                         EEPROM.EEPROMAddress.ProfileMacro1[i - 181] = Reading[i];
                     }
