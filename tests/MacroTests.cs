@@ -71,6 +71,7 @@ public class MacroTests
     public void RecordingTurnsKeyPacketsIntoStepsAndIgnoresTheRest()
     {
         Macro.initKeyDatax();
+        Assert.Null(Macro.RecordMacro(IntPtr.Zero, 0x0100, IntPtr.Zero, IntPtr.Zero).No);
         Assert.Null(Macro.RecordKey(Packet(0, 0, 0, 0)).No);
 
         Macro.StartRecord(5);
