@@ -913,7 +913,7 @@ namespace PritaTix
             }
             try
             {
-                if(App.Args[0] != "-s")
+                if(App.Args[0] != "true")
                     notifyIcon.ShowBalloonTip(2000, MainPage.Language.BonusName, MainPage.Language.BonusName, ToolTipIcon.Warning);
             }
             catch (SystemException)

@@ -95,7 +95,7 @@ namespace MainPage
         {
             if (File.Exists(Define.ISPDLL))
                 return;
-            string Beside = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(Define.ISPDLL.Replace('\\', Path.DirectorySeparatorChar)));
+            string Beside = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(Define.ISPDLL));
             if (File.Exists(Beside))
                 Define.ISPDLL = Beside;
         }

@@ -19,7 +19,7 @@ namespace MainPage
             byte[] Report = new byte[Math.Max((int)Length, Data.Length)];
             Array.Copy(Data, Report, Data.Length);
             IntPtr Handle = OpenDevice(DevicePath);
-            if ((int)Handle == -1)
+            if (Handle == InvalidHandle)
                 return false;
             bool Result = NativeMethods.HidD_SetFeature(Handle, Report, Report.Length);
             CloseHandle(Handle);
@@ -35,7 +35,7 @@ namespace MainPage
             byte[] Report = new byte[Length];
             Report[0] = ReportID;
             IntPtr Handle = OpenDevice(DevicePath);
-            if ((int)Handle != -1)
+            if (Handle != InvalidHandle)
             {
                 NativeMethods.HidD_GetFeature(Handle, Report, Report.Length);
                 CloseHandle(Handle);
@@ -56,6 +56,8 @@ namespace MainPage
             DelayTime(Define.CommandDelay);
             return GetFeature(ReportID, GetPath, GetLength);
         }
+
+        private static readonly IntPtr InvalidHandle = new IntPtr(-1);
 
         private static IntPtr OpenDevice(object DevicePath)
         {
