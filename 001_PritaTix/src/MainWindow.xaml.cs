@@ -835,7 +835,7 @@ namespace PritaTix
                 }
                 SystemIcoMenu.Items.Clear();
                 MouseX.MouseUp += new MouseEventHandler(Mouse2_Click);
-                SystemIcoMenu.Items.AddRange(new ToolStripItem[] { MouseX, AppStart, OSD, Exit });
+                SystemIcoMenu.Items.AddRange(new ToolStripItem[] { MouseX, AppStart, OSD, Web, Exit });
             }
             //當資訊不一致的時候，將註冊資料移除
             for (int i = 0; Device[0].Count > i; i++)

@@ -61,8 +61,10 @@ namespace MainPage
 
         private static IntPtr OpenDevice(object DevicePath)
         {
-            // GENERIC_READ | GENERIC_WRITE, FILE_SHARE_READ | FILE_SHARE_WRITE, OPEN_EXISTING
-            return NativeMethods.CreateFile(DevicePath.ToString(), 0xC0000000, 3, IntPtr.Zero, 3, 0, IntPtr.Zero);
+            // No access rights, as HIDFunction.GetDevice: Windows refuses a read/write open of the
+            // mouse's own collection, but feature reports work without them.
+            // FILE_SHARE_READ | FILE_SHARE_WRITE, OPEN_EXISTING
+            return NativeMethods.CreateFile(DevicePath.ToString(), 0, 3, IntPtr.Zero, 3, 0, IntPtr.Zero);
         }
 
         internal static bool CloseHandle(IntPtr Handle)
@@ -101,7 +103,21 @@ namespace MainPage
         /// </summary>
         internal static bool RegRawInput(IntPtr Hwnd)
         {
-            RawHIDInput.RAWINPUTDEVICE[] Devices = new RawHIDInput.RAWINPUTDEVICE[2];
+            return RegisterRawInput(Hwnd, false);
+        }
+
+        /// <summary>
+        /// Raw input from the keyboard, for recording keys and macros, and all that RegRawInput
+        /// registers, so the dialogs that record keys still get the mouse's reports.
+        /// </summary>
+        internal static bool RegRawInput2(IntPtr Hwnd)
+        {
+            return RegisterRawInput(Hwnd, true);
+        }
+
+        private static bool RegisterRawInput(IntPtr Hwnd, bool Keyboard)
+        {
+            RawHIDInput.RAWINPUTDEVICE[] Devices = new RawHIDInput.RAWINPUTDEVICE[Keyboard ? 3 : 2];
             Devices[0].usUsagePage = 0x01;
             Devices[0].usUsage = 0x02;
             Devices[0].dwFlags = RawHIDInput.RIDEV_INPUTSINK;
@@ -110,20 +126,14 @@ namespace MainPage
             Devices[1].usUsage = 0x00;
             Devices[1].dwFlags = RawHIDInput.RIDEV_INPUTSINK | RawHIDInput.RIDEV_PAGEONLY;
             Devices[1].hwndTarget = Hwnd;
+            if (Keyboard)
+            {
+                Devices[2].usUsagePage = 0x01;
+                Devices[2].usUsage = 0x06;
+                Devices[2].dwFlags = RawHIDInput.RIDEV_INPUTSINK;
+                Devices[2].hwndTarget = Hwnd;
+            }
             return RawHIDInput.RegisterRawInputDevices(Devices, (uint)Devices.Length, (uint)Marshal.SizeOf(typeof(RawHIDInput.RAWINPUTDEVICE)));
-        }
-
-        /// <summary>
-        /// Raw input from the keyboard, for recording keys and macros.
-        /// </summary>
-        internal static bool RegRawInput2(IntPtr Hwnd)
-        {
-            RawHIDInput.RAWINPUTDEVICE[] Devices = new RawHIDInput.RAWINPUTDEVICE[1];
-            Devices[0].usUsagePage = 0x01;
-            Devices[0].usUsage = 0x06;
-            Devices[0].dwFlags = RawHIDInput.RIDEV_INPUTSINK;
-            Devices[0].hwndTarget = Hwnd;
-            return RawHIDInput.RegisterRawInputDevices(Devices, 1, (uint)Marshal.SizeOf(typeof(RawHIDInput.RAWINPUTDEVICE)));
         }
 
         /// <summary>

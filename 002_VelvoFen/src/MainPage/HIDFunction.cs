@@ -417,7 +417,7 @@ namespace MainPage
         /// paths. SNAry entries are uppercase four-digit hex to match the X4 format of DeviceSN.
         /// </summary>
         internal static String[] VIDAry = new string[] { "264a" };
-        internal static String[] PIDAry = new string[] { "1004" ,"1007"};
+        internal static String[] PIDAry = new string[] { "1004" ,"1006" ,"1007"};
         internal static String[] SNAry = new string[] {"3201"};
     }
 

@@ -76,15 +76,18 @@ namespace MainPage
 
         //-------------hid----------------
         [DllImport("hid.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.U1)]
         internal static extern Boolean HidD_GetAttributes(IntPtr HidDeviceObject, out HIDD_ATTRIBUTES Attributes);
 
         [DllImport("hid.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.U1)]
         internal static extern Boolean HidD_GetPreparsedData(IntPtr HidDeviceObject, ref IntPtr PreparsedData);
 
         [DllImport("hid.dll", SetLastError = true)]
         internal static extern Int32 HidP_GetCaps(IntPtr PreparsedData, ref HidCaps Capabilities);
 
         [DllImport("hid.dll", EntryPoint = "HidD_FreePreparsedData", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.U1)]
         private static extern Boolean FreePreparsedData(IntPtr PreparsedData);
 
         /// <summary>
@@ -98,15 +101,19 @@ namespace MainPage
         }
 
         [DllImport("hid.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.U1)]
         internal static extern Boolean HidD_SetFeature(IntPtr HidDeviceObject, Byte[] ReportBuffer, Int32 ReportBufferLength);
 
         [DllImport("hid.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.U1)]
         internal static extern Boolean HidD_GetFeature(IntPtr HidDeviceObject, Byte[] ReportBuffer, Int32 ReportBufferLength);
 
         [DllImport("hid.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.U1)]
         internal static extern Boolean HidD_GetProductString(IntPtr HidDeviceObject, Byte[] Buffer, Int32 BufferLength);
 
         [DllImport("hid.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.U1)]
         internal static extern Boolean HidD_GetManufacturerString(IntPtr HidDeviceObject, Byte[] Buffer, Int32 BufferLength);
 
         //-------------kernel32----------------
