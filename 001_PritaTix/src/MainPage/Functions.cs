@@ -43,11 +43,21 @@ namespace MainPage
         /// </summary>
         internal static string[] GetMacro(int Profile, int Button)
         {
-            System.Reflection.FieldInfo Field = typeof(EEPROM.EEPROMAddress).GetField("Profile" + (Profile + 1) + "Macro" + (Button + 1));
-            byte[] Data = Field == null ? null : (byte[])Field.GetValue(null);
+            byte[] Data = ProfileMacro(Profile, Button);
             if (Data == null || Data.Length < 6 || Data.Length < 6 + Data[5])
                 return new string[] { "", "" };
             return new string[] { Encoding.Unicode.GetString(Data, 6, Data[5]), Data[0].ToString() };
+        }
+
+        /// <summary>
+        /// The macro bytes that the button dialogs keep for that button of that profile (both
+        /// counted from 0) in EEPROMAddress.Profile{Profile + 1}Macro{Button + 1}; null when there
+        /// is none.
+        /// </summary>
+        internal static byte[] ProfileMacro(int Profile, int Button)
+        {
+            System.Reflection.FieldInfo Field = typeof(EEPROM.EEPROMAddress).GetField("Profile" + (Profile + 1) + "Macro" + (Button + 1));
+            return Field == null ? null : (byte[])Field.GetValue(null);
         }
 
         internal static string[] VENTUXSRunApp(int Profile, int Key, bool Run)

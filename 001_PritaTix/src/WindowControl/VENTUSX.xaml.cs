@@ -1873,37 +1873,39 @@ namespace PritaTix.WindowControl
             {
                 ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileName[i - 135];
             }
-            for (int i = 181; i < 181 + 150; i++)
+            // The button dialogs keep what each button is given in the current profile's macros.
+            byte[][] Macros = Enumerable.Range(0, 8).Select(b => MainPage.Functions.ProfileMacro(NowProfile, b)).ToArray();
+            for (int i = 181; i < 181 + 240; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro1[i - 181];
+                ProfileAllData[i] = Macros[0][i - 181];
             }
             for (int i = 181 + 240; i < 181 + 240 + 240; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro2[i - 181 - 240];
+                ProfileAllData[i] = Macros[1][i - 181 - 240];
             }
             for (int i = 181 + 480; i < 181 + 480 + 240; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro3[i - 181 - 480];
+                ProfileAllData[i] = Macros[2][i - 181 - 480];
             }
             for (int i = 181 + 720; i < 181 + 720 + 240; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro4[i - 181 - 720];
+                ProfileAllData[i] = Macros[3][i - 181 - 720];
             }
             for (int i = 181 + 960; i < 181 + 960 + 240; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro5[i - 181 - 960];
+                ProfileAllData[i] = Macros[4][i - 181 - 960];
             }
             for (int i = 181 + 1200; i < 181 + 1200 + 240; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro6[i - 181 - 1200];
+                ProfileAllData[i] = Macros[5][i - 181 - 1200];
             }
             for (int i = 181 + 1440; i < 181 + 1440 + 240; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro7[i - 181 - 1440];
+                ProfileAllData[i] = Macros[6][i - 181 - 1440];
             }
             for (int i = 181 + 1680; i < 181 + 1680 + 240; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro8[i - 181 - 1680];
+                ProfileAllData[i] = Macros[7][i - 181 - 1680];
             }
 
             // With no list entry selected, the file is named after the text box, which creates a

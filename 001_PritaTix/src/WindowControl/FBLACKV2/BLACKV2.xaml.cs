@@ -1897,41 +1897,43 @@ namespace PritaTix.WindowControl.FBLACKV2
             {
                 ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileName[i - 135];
             }
+            // The button dialogs keep what each button is given in the current profile's macros.
+            byte[][] Macros = Enumerable.Range(0, 9).Select(b => MainPage.Functions.ProfileMacro(NowProfile, b)).ToArray();
             for (int i = 181; 473 > i; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro1[i - 181];
+                ProfileAllData[i] = Macros[0][i - 181];
             }
             for (int i = 473; 765 > i; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro2[i - 181- 292];
+                ProfileAllData[i] = Macros[1][i - 181- 292];
             }
             for (int i = 765; 1057 > i; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro3[i - 181 - 2*292];
+                ProfileAllData[i] = Macros[2][i - 181 - 2*292];
             }
             for (int i = 1057; 1349> i; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro4[i - 181 - 3 * 292];
+                ProfileAllData[i] = Macros[3][i - 181 - 3 * 292];
             }
             for (int i = 1349; 1641 > i; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro5[i - 181 - 4 * 292];
+                ProfileAllData[i] = Macros[4][i - 181 - 4 * 292];
             }
             for (int i = 1641; 1933 > i; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro6[i - 181 - 5 * 292];
+                ProfileAllData[i] = Macros[5][i - 181 - 5 * 292];
             }
             for (int i = 1933; 2225 > i; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro7[i - 181 - 6 * 292];
+                ProfileAllData[i] = Macros[6][i - 181 - 6 * 292];
             }
             for (int i = 2225; 2517 > i; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro8[i - 181 - 7 * 292];
+                ProfileAllData[i] = Macros[7][i - 181 - 7 * 292];
             }
             for (int i = 2517; 2809 > i; i++)
             {
-                ProfileAllData[i] = EEPROM.EEPROMAddress.ProfileMacro9[i - 181 - 8 * 292];
+                ProfileAllData[i] = Macros[8][i - 181 - 8 * 292];
             }
             #endregion
             if (ProfileList.SelectedIndex<0)
@@ -1964,7 +1966,7 @@ namespace PritaTix.WindowControl.FBLACKV2
             }
             else if (((Label)sender).Name == "OKB")
             {
-                if (NowProfile < 4)
+                if (NowProfile < 3)
                 {
                     for (int i = (0x100 + 0x50 * NowProfile); i < 0x100 + 0x50 * NowProfile + 70; i++)
                     {
@@ -1982,7 +1984,7 @@ namespace PritaTix.WindowControl.FBLACKV2
             }
             else
             {
-                if (NowProfile < 4)
+                if (NowProfile < 3)
                 {
                     for (int i = (0x100 + 0x50 * NowProfile); i < 0x100 + 0x50 * NowProfile + 70; i++)
                     {
@@ -2917,6 +2919,10 @@ namespace PritaTix.WindowControl.FBLACKV2
                             {
                                 EEPROM.EEPROMAddress.Profile1Macro8[i] = EEPROM.EEPROMAddress.ProfileMacro8[i];
                             }
+                            for (int i = 0; EEPROM.EEPROMAddress.ProfileMacro9.Length > i; i++)
+                            {
+                                EEPROM.EEPROMAddress.Profile1Macro9[i] = EEPROM.EEPROMAddress.ProfileMacro9[i];
+                            }
                             #endregion
                             #endregion
                             break;
@@ -2964,6 +2970,10 @@ namespace PritaTix.WindowControl.FBLACKV2
                             for (int i = 0; EEPROM.EEPROMAddress.ProfileMacro8.Length > i; i++)
                             {
                                 EEPROM.EEPROMAddress.Profile2Macro8[i] = EEPROM.EEPROMAddress.ProfileMacro8[i];
+                            }
+                            for (int i = 0; EEPROM.EEPROMAddress.ProfileMacro9.Length > i; i++)
+                            {
+                                EEPROM.EEPROMAddress.Profile2Macro9[i] = EEPROM.EEPROMAddress.ProfileMacro9[i];
                             }
                             #endregion
                             #endregion
@@ -3013,6 +3023,10 @@ namespace PritaTix.WindowControl.FBLACKV2
                             {
                                 EEPROM.EEPROMAddress.Profile3Macro8[i] = EEPROM.EEPROMAddress.ProfileMacro8[i];
                             }
+                            for (int i = 0; EEPROM.EEPROMAddress.ProfileMacro9.Length > i; i++)
+                            {
+                                EEPROM.EEPROMAddress.Profile3Macro9[i] = EEPROM.EEPROMAddress.ProfileMacro9[i];
+                            }
                             #endregion
                             #endregion
                             break;
@@ -3060,6 +3074,10 @@ namespace PritaTix.WindowControl.FBLACKV2
                             {
                                 EEPROM.EEPROMAddress.Profile4Macro8[i] = EEPROM.EEPROMAddress.ProfileMacro8[i];
                             }
+                            for (int i = 0; EEPROM.EEPROMAddress.ProfileMacro9.Length > i; i++)
+                            {
+                                EEPROM.EEPROMAddress.Profile4Macro9[i] = EEPROM.EEPROMAddress.ProfileMacro9[i];
+                            }
                             #endregion
                             #endregion
                             break;
@@ -3106,6 +3124,10 @@ namespace PritaTix.WindowControl.FBLACKV2
                             for (int i = 0; EEPROM.EEPROMAddress.ProfileMacro8.Length > i; i++)
                             {
                                 EEPROM.EEPROMAddress.Profile5Macro8[i] = EEPROM.EEPROMAddress.ProfileMacro8[i];
+                            }
+                            for (int i = 0; EEPROM.EEPROMAddress.ProfileMacro9.Length > i; i++)
+                            {
+                                EEPROM.EEPROMAddress.Profile5Macro9[i] = EEPROM.EEPROMAddress.ProfileMacro9[i];
                             }
                             #endregion
                             #endregion

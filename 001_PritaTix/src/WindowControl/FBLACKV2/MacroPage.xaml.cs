@@ -715,7 +715,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Combox = (ComboBoxItem)MacroList.Items[MacroList.SelectedIndex];
                 try
                 {
-                    CopyFile(MacroList + Combox.ToolTip.ToString().Remove(Combox.ToolTip.ToString().IndexOf("_")), 1, ".mac");
+                    CopyFile(MacroFolder + Combox.ToolTip.ToString().Remove(Combox.ToolTip.ToString().IndexOf("_")), 1, ".mac");
                 }
                 catch (SystemException)
                 {

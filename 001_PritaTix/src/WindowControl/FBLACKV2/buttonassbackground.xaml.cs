@@ -825,7 +825,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                                         break;
                                     default:
                                         BProfileData[14 + 1 * ButtonNum] = 0x02;
-                                        BProfileData[25 + 4 * ButtonNum] = 0x20;
+                                        BProfileData[25 + 4 * ButtonNum] = 0x00;
                                         BProfileData[26 + 4 * ButtonNum] = MainPage.Macro.GetKeyScanCode(KeyData.Button, KeyData.Action);
                                         BProfileData[27 + 4 * ButtonNum] = 0x00;
                                         BProfileData[28 + 4 * ButtonNum] = 0x00;

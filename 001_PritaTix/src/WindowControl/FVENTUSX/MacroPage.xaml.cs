@@ -438,8 +438,8 @@ namespace PritaTix.WindowControl.FVENTUSX
         #region 保存巨集名稱
         private void SaveMacroName(object sender, string e)
         {
-            // Enter renames: the data is written under the new name, the old file is deleted, and
-            // the list is rebuilt with the new name selected.
+            // Enter renames: the data is written under the new name, the old file is deleted unless
+            // it is the same file, and the list is rebuilt with the new name selected.
             if (e == "Return")
             {
                 Cursor = Cursors.Wait;
@@ -450,7 +450,11 @@ namespace PritaTix.WindowControl.FVENTUSX
                 for (int i = 0; MacroNameBytes.Length > i; i++)
                 { MacroData[6 + i] = MacroNameBytes[i]; }
                 System.IO.File.WriteAllBytes(MacroFolder + MacTextBox.Text + ".mac", MacroData);
-                System.IO.File.Delete((MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content + ".mac"));
+                // A name unchanged or changed only in case is the file just written: keep it.
+                if (!string.Equals(((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content.ToString(), setMacName, StringComparison.OrdinalIgnoreCase))
+                {
+                    System.IO.File.Delete((MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content + ".mac"));
+                }
                 ListMacro();
                 for (int i = 0; MacroList.Items.Count > i; i++)
                 {
@@ -581,7 +585,7 @@ namespace PritaTix.WindowControl.FVENTUSX
                 ComboBoxItem combobox = new ComboBoxItem();
                 combobox = ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]);
                 try
-                { CopyFile(MacroList + combobox.ToolTip.ToString().Remove(combobox.ToolTip.ToString().IndexOf("_")), 1, ".mac"); }
+                { CopyFile(MacroFolder + combobox.ToolTip.ToString().Remove(combobox.ToolTip.ToString().IndexOf("_")), 1, ".mac"); }
                 catch (System.SystemException) { CopyFile(MacroFolder + combobox.ToolTip, 1, ".mac"); }
                 ListMacro();
                 combobox = null;

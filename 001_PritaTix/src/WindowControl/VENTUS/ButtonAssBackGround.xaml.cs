@@ -854,7 +854,7 @@ namespace PritaTix.WindowControl.VENTUS
 						else
 						{
 							BProfileData[14 + 1 * ButtonNum] = 2;
-							BProfileData[25 + 4 * ButtonNum] = 32;
+							BProfileData[25 + 4 * ButtonNum] = 0;
 							BProfileData[26 + 4 * ButtonNum] = MainPage.Macro.GetKeyScanCode(KeyData.Button, KeyData.Action);
 							BProfileData[27 + 4 * ButtonNum] = 0;
 							BProfileData[28 + 4 * ButtonNum] = 0;

@@ -517,7 +517,11 @@ namespace PritaTix.WindowControl.VENTUS
                 // The new file is written before the old one is deleted, so a failed write leaves
                 // the old file in place.
                 File.WriteAllBytes(MacroFolder + MacTextBox.Text + ".mac", MacroData);
-                File.Delete(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content + ".mac");
+                // A name unchanged or changed only in case is the file just written: keep it.
+                if (!string.Equals(((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content.ToString(), FileName, StringComparison.OrdinalIgnoreCase))
+                {
+                    File.Delete(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content + ".mac");
+                }
                 ListMacro();
                 for (int i = 0; i < MacroList.Items.Count; i++)
                 {
@@ -692,7 +696,7 @@ namespace PritaTix.WindowControl.VENTUS
                 //目錄控制
                 try
                 {
-                    CopyFile(MacroList + MacroListItem.ToolTip.ToString().Remove(MacroListItem.ToolTip.ToString().IndexOf("_")), 1, ".mac");
+                    CopyFile(MacroFolder + MacroListItem.ToolTip.ToString().Remove(MacroListItem.ToolTip.ToString().IndexOf("_")), 1, ".mac");
                 }
                 catch (SystemException)
                 {

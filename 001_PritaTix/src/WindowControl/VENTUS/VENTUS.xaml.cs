@@ -1816,41 +1816,43 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                     ProfileAllData[i] = EEPROMAddress.ProfileName[i - 135];
                 }
                 #endregion
+                // The button dialogs keep what each button is given in the current profile's macros.
+                byte[][] Macros = Enumerable.Range(0, 9).Select(b => MainPage.Functions.ProfileMacro(NowProfile, b)).ToArray();
                 for (int i = 181; 473 > i; i++)
                 {
-                    ProfileAllData[i] = EEPROMAddress.ProfileMacro1[i - 181];
+                    ProfileAllData[i] = Macros[0][i - 181];
                 }
                 for (int i = 473; 765 > i; i++)
                 {
-                    ProfileAllData[i] = EEPROMAddress.ProfileMacro2[i - 181 - 292];
+                    ProfileAllData[i] = Macros[1][i - 181 - 292];
                 }
                 for (int i = 765; 1057 > i; i++)
                 {
-                    ProfileAllData[i] = EEPROMAddress.ProfileMacro3[i - 181 - 584];
+                    ProfileAllData[i] = Macros[2][i - 181 - 584];
                 }
                 for (int i = 1057; 1349 > i; i++)
                 {
-                    ProfileAllData[i] = EEPROMAddress.ProfileMacro4[i - 181 - 876];
+                    ProfileAllData[i] = Macros[3][i - 181 - 876];
                 }
                 for (int i = 1349; 1641 > i; i++)
                 {
-                    ProfileAllData[i] = EEPROMAddress.ProfileMacro5[i - 181 - 1168];
+                    ProfileAllData[i] = Macros[4][i - 181 - 1168];
                 }
                 for (int i = 1641; 1933 > i; i++)
                 {
-                    ProfileAllData[i] = EEPROMAddress.ProfileMacro6[i - 181 - 1460];
+                    ProfileAllData[i] = Macros[5][i - 181 - 1460];
                 }
                 for (int i = 1933; 2225 > i; i++)
                 {
-                    ProfileAllData[i] = EEPROMAddress.ProfileMacro7[i - 181 - 1752];
+                    ProfileAllData[i] = Macros[6][i - 181 - 1752];
                 }
                 for (int i = 2225; 2517 > i; i++)
                 {
-                    ProfileAllData[i] = EEPROMAddress.ProfileMacro8[i - 181 - 2044];
+                    ProfileAllData[i] = Macros[7][i - 181 - 2044];
                 }
                 for (int i = 2517; 2809 > i; i++)
                 {
-                    ProfileAllData[i] = EEPROMAddress.ProfileMacro9[i - 181 - 2336];
+                    ProfileAllData[i] = Macros[8][i - 181 - 2336];
                 }
                 // With nothing selected in the list, the file is named after the text box;
                 // otherwise after the selected item's Content.
@@ -2860,6 +2862,10 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                             {
                                 EEPROMAddress.Profile1Macro8[i] = EEPROMAddress.ProfileMacro8[i];
                             }
+                            for (int i = 0; EEPROMAddress.ProfileMacro9.Length > i; i++)
+                            {
+                                EEPROMAddress.Profile1Macro9[i] = EEPROMAddress.ProfileMacro9[i];
+                            }
                             break;
                         case 1:
                             for (int i = 0; EEPROMAddress.Profile2Data.Length > i; i++)
@@ -2902,6 +2908,10 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                             for (int i = 0; EEPROMAddress.ProfileMacro8.Length > i; i++)
                             {
                                 EEPROMAddress.Profile2Macro8[i] = EEPROMAddress.ProfileMacro8[i];
+                            }
+                            for (int i = 0; EEPROMAddress.ProfileMacro9.Length > i; i++)
+                            {
+                                EEPROMAddress.Profile2Macro9[i] = EEPROMAddress.ProfileMacro9[i];
                             }
                             break;
                         case 2:
@@ -2946,6 +2956,10 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                             {
                                 EEPROMAddress.Profile3Macro8[i] = EEPROMAddress.ProfileMacro8[i];
                             }
+                            for (int i = 0; EEPROMAddress.ProfileMacro9.Length > i; i++)
+                            {
+                                EEPROMAddress.Profile3Macro9[i] = EEPROMAddress.ProfileMacro9[i];
+                            }
                             break;
                         case 3:
                             for (int i = 0; EEPROMAddress.Profile4Data.Length > i; i++)
@@ -2989,6 +3003,10 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                             {
                                 EEPROMAddress.Profile4Macro8[i] = EEPROMAddress.ProfileMacro8[i];
                             }
+                            for (int i = 0; EEPROMAddress.ProfileMacro9.Length > i; i++)
+                            {
+                                EEPROMAddress.Profile4Macro9[i] = EEPROMAddress.ProfileMacro9[i];
+                            }
                             break;
                         case 4:
                             for (int i = 0; EEPROMAddress.Profile5Data.Length > i; i++)
@@ -3031,6 +3049,10 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                             for (int i = 0; EEPROMAddress.ProfileMacro8.Length > i; i++)
                             {
                                 EEPROMAddress.Profile5Macro8[i] = EEPROMAddress.ProfileMacro8[i];
+                            }
+                            for (int i = 0; EEPROMAddress.ProfileMacro9.Length > i; i++)
+                            {
+                                EEPROMAddress.Profile5Macro9[i] = EEPROMAddress.ProfileMacro9[i];
                             }
                             break;
                     }
