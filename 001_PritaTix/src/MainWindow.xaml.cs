@@ -400,6 +400,7 @@ namespace PritaTix
                             Update = new PritaTix.WindowControl.FirmwareUpdate.VENTUSX(MainPage.Define.HIDDevice, MainPage.Define.MouseDevice, MainPage.Language.VENTUSXFW);
                             Update.Owner = this;
                             MouseX.Enabled = false;
+                            LinkToProgram.Stop();
                             Update.ShowDialog();
                             MouseX.Enabled = true;
                             if (Update.DialogResult.HasValue == false)
