@@ -700,8 +700,8 @@ namespace PritaTix.WindowControl.FBLACKV2
                             if (strData.Substring(strData.Length - 4, 4) == "02A4")//DPI循環
                             {
                                 // The level number comes from hex digit 5 of the report text. The
-                                // new byte keeps the high digit of byte 0 and takes the level as
-                                // its low digit, so 0x6B at level 2 gives 0x62. Values other than
+                                // new byte keeps all but the two level bits of byte 0 and takes
+                                // the level in them, so 0x6B at level 2 gives 0x6A. Values other than
                                 // 0..3 leave byte 0 unchanged, but the rows are still refreshed.
                                 String sst = String.Format("{0:X2}", BProfileData[0]);
                                 switch (Convert.ToInt16(strData.Substring(5, 1), 16))
@@ -711,24 +711,24 @@ namespace PritaTix.WindowControl.FBLACKV2
                                         // and the stored profile alike. A level change made on the
                                         // mouse therefore does not count as an edit for Apply or
                                         // OK.
-                                        BProfileData[0] = Convert.ToByte(sst.Substring(0, 1) + "0", 16);
-                                        BProfileRawData[0] = Convert.ToByte(sst.Substring(0, 1) + "0", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(sst.Substring(0, 1) + "0", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 0);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 0);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 0);
                                         break;
                                     case 1:
-                                        BProfileData[0] = Convert.ToByte(sst.Substring(0, 1) + "1", 16);
-                                        BProfileRawData[0] = Convert.ToByte(sst.Substring(0, 1) + "1", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(sst.Substring(0, 1) + "1", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 1);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 1);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 1);
                                         break;
                                     case 2:
-                                        BProfileData[0] = Convert.ToByte(sst.Substring(0, 1) + "2", 16);
-                                        BProfileRawData[0] = Convert.ToByte(sst.Substring(0, 1) + "2", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(sst.Substring(0, 1) + "2", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 2);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 2);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 2);
                                         break;
                                     case 3:
-                                        BProfileData[0] = Convert.ToByte(sst.Substring(0, 1) + "3", 16);
-                                        BProfileRawData[0] = Convert.ToByte(sst.Substring(0, 1) + "3", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(sst.Substring(0, 1) + "3", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 3);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 3);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 3);
                                         break;
                                 }
                                 SwitchDPI();
@@ -818,27 +818,26 @@ namespace PritaTix.WindowControl.FBLACKV2
         }
 
         /// <summary>
-        /// Restores and resends, from index 4 on, every working byte that differs from the stored
-        /// profile. Apply never copies bytes into the stored profile, so bytes it sent count as
-        /// differences here and are sent back with their stored values. Setting DialogResult closes
-        /// the dialog and requires it to have been opened with ShowDialog.
+        /// Restores and resends every byte whose working or applied copy differs from the stored
+        /// profile. Apply never copies bytes into the stored profile, so bytes it sent are sent
+        /// back with their stored values. Setting DialogResult closes the dialog and requires it
+        /// to have been opened with ShowDialog.
         /// </summary>
         private void CancelB_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             String sst;
-            for (int i = 4; BProfileData.Length > i; i++)
+            for (int i = 0; BProfileData.Length > i; i++)
             {
-                if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i])
+                if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i] || BProfileRawData[i] != EEPROM.EEPROMAddress.ProfileData[i])
                 {
                     BProfileData[i] = EEPROM.EEPROMAddress.ProfileData[i];
-                    Functions.SetFeature(new Byte[] { 0, 196, 15, 0, Convert.ToByte(i - 4), BProfileData[i] }, Define.MouseDevice, 9);
+                    Functions.SetFeature(new Byte[] { 0, 196, 15, 0, Convert.ToByte(i), BProfileData[i] }, Define.MouseDevice, 9);
                 }
             }
             //DPI Set
-            sst = String.Format("{0:X2}", BProfileData[6]);
+            sst = String.Format("{0:X2}", BProfileData[69]);
             Functions.SetFeature(new Byte[] { 0, 197, 0, 46, Convert.ToByte(sst.Substring(1, 1), 16) }, Define.MouseDevice, 9);
-            sst = String.Format("{0:X2}", BProfileData[7]);
-            Functions.SetFeature(new Byte[] { 0, 196, 15, 1, Convert.ToByte(sst.Substring(1, 1), 16) }, Define.MouseDevice, 9);
+            Functions.SetFeature(new Byte[] { 0, 196, 15, 1, (byte)(BProfileData[0] & 0x03) }, Define.MouseDevice, 9);
             this.DialogResult = false;
         }
 
@@ -937,8 +936,8 @@ namespace PritaTix.WindowControl.FBLACKV2
         }
 
         /// <summary>
-        /// Rebuilds byte 0 for the chosen count. The first four digits come from the literal for
-        /// that count, digits 4..5 come from the old byte, and the last two are the active level.
+        /// Rebuilds byte 0 for the chosen count. The first three digits come from the literal for
+        /// that count, digits 3..5 come from the old byte, and the last two are the active level.
         /// If the active level no longer has a row, it moves to the last remaining row and that row
         /// becomes selected. Example: 0x83 (four levels, level 3) with two levels chosen gives
         /// 01000001, which is 0x41, and row D2 is selected. Rows beyond the count are hidden.
@@ -961,7 +960,7 @@ namespace PritaTix.WindowControl.FBLACKV2
             switch (DLEVELS.SelectedIndex)
             {
                 case 0:
-                    rafixstring = "0010" + rafixstring.Substring(4, 2) + "00";
+                    rafixstring = "001" + rafixstring.Substring(3, 3) + "00";
                     Level = "00";
                     Panel.SetZIndex(D1, 1);
                     Panel.SetZIndex(D2, 0);
@@ -976,7 +975,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 case 1:
                     if (Convert.ToInt32(Level, 2) > 1)
                     {
-                        rafixstring = "0100" + rafixstring.Substring(4, 2) + "01";
+                        rafixstring = "010" + rafixstring.Substring(3, 3) + "01";
                         Level = "01";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 1);
@@ -985,7 +984,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                     }
                     else
                     {
-                        rafixstring = "0100" + rafixstring.Substring(4, 2) + Level;
+                        rafixstring = "010" + rafixstring.Substring(3, 3) + Level;
                     }
                     BProfileData[0] = Convert.ToByte(rafixstring, 2);
                     D1.Visibility = System.Windows.Visibility.Visible;
@@ -996,7 +995,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 case 2:
                     if (Convert.ToInt32(Level, 2) > 2)
                     {
-                        rafixstring = "0110" + rafixstring.Substring(4, 2) + "10";
+                        rafixstring = "011" + rafixstring.Substring(3, 3) + "10";
                         Level = "10";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 0);
@@ -1005,7 +1004,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                     }
                     else
                     {
-                        rafixstring = "0110" + rafixstring.Substring(4, 2) + Level;
+                        rafixstring = "011" + rafixstring.Substring(3, 3) + Level;
                     }
                     BProfileData[0] = Convert.ToByte(rafixstring, 2);
                     D1.Visibility = System.Windows.Visibility.Visible;
@@ -1016,7 +1015,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 case 3:
                     if (Convert.ToInt32(Level, 2) > 3)
                     {
-                        rafixstring = "1000" + rafixstring.Substring(4, 2) + "11";
+                        rafixstring = "100" + rafixstring.Substring(3, 3) + "11";
                         Level = "11";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 0);
@@ -1025,7 +1024,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                     }
                     else
                     {
-                        rafixstring = "1000" + rafixstring.Substring(4, 2) + Level;
+                        rafixstring = "100" + rafixstring.Substring(3, 3) + Level;
                     }
                     BProfileData[0] = Convert.ToByte(rafixstring, 2);
                     D1.Visibility = System.Windows.Visibility.Visible;
@@ -1049,8 +1048,8 @@ namespace PritaTix.WindowControl.FBLACKV2
         }
 
         /// <summary>
-        /// Selects the row given as sender. That row gets ZIndex 1, and the low hex digit of byte 0
-        /// becomes the row number: 0x63 clicked on D1 gives 0x60. The sliders are then loaded from
+        /// Selects the row given as sender. That row gets ZIndex 1, and the last two binary digits
+        /// of byte 0 become the row number: 0x63 clicked on D1 gives 0x60. The sliders are then loaded from
         /// that level's bytes with the same LinkB2 toggle used in UpdateDPIUIValue.
         /// </summary>
         private void D1_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
@@ -1065,7 +1064,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = Convert.ToByte(sst.Substring(0, 1) + "0", 16);
+                BProfileData[0] = Convert.ToByte(BProfileData[0] & 0xFC);
                 if (BProfileData[1] == BProfileData[6])
                 {
                     LinkB2.IsChecked = true;
@@ -1091,7 +1090,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D2, 1);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = Convert.ToByte(sst.Substring(0, 1) + "1", 16);
+                BProfileData[0] = Convert.ToByte((BProfileData[0] & 0xFC) | 1);
                 if (BProfileData[2] == BProfileData[7])
                 {
                     LinkB2.IsChecked = true;
@@ -1117,7 +1116,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 1);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = Convert.ToByte(sst.Substring(0, 1) + "2", 16);
+                BProfileData[0] = Convert.ToByte((BProfileData[0] & 0xFC) | 2);
                 if (BProfileData[3] == BProfileData[8])
                 {
                     LinkB2.IsChecked = true;
@@ -1143,7 +1142,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 1);
-                BProfileData[0] = Convert.ToByte(sst.Substring(0, 1) + "3", 16);
+                BProfileData[0] = Convert.ToByte((BProfileData[0] & 0xFC) | 3);
                 if (BProfileData[4] == BProfileData[9])
                 {
                     LinkB2.IsChecked = true;
