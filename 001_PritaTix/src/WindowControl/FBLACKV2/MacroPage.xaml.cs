@@ -335,9 +335,11 @@ namespace PritaTix.WindowControl.FBLACKV2
 
                     // Setting ItemsSource to null and back makes the view re-read the list after
                     // it was changed in place. Assigning the same instance again would not refresh
-                    // it.
+                    // it, and the rebuild clears the selection, so it is set again.
+                    var Selected = MacroListView.SelectedIndex;
                     MacroListView.ItemsSource = null;
                     MacroListView.ItemsSource = MainPage.Macro.MacroList;
+                    MacroListView.SelectedIndex = Selected;
                     MacroListView.ScrollIntoView(MainPage.Macro.MacroList[MacroListView.SelectedIndex]);
 
                     CalMacroLength();
@@ -487,7 +489,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                     MacroData[6 + i] = Temp[i];
                 }
 
-                File.WriteAllBytes(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content + ".mac", MacroData);
+                File.WriteAllBytes(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).ToolTip + ".mac", MacroData);
             }
             Mouse.OverrideCursor = Cursors.Arrow;
             DialogResult = true;
@@ -505,7 +507,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                     MacroData[6 + i] = Temp[i];
                 }
 
-                File.WriteAllBytes(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content + ".mac", MacroData);
+                File.WriteAllBytes(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).ToolTip + ".mac", MacroData);
                 ApplyB.IsEnabled = false;
             }
             Mouse.OverrideCursor = Cursors.Arrow;
@@ -532,7 +534,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 // written.
                 if (!string.Equals(((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content.ToString(), sss, StringComparison.OrdinalIgnoreCase))
                 {
-                    File.Delete(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content + ".mac");
+                    File.Delete(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).ToolTip + ".mac");
                 }
                 ListMacro();
                 for (var i = 0; MacroList.Items.Count > i; i++)
@@ -740,7 +742,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                     MCI = (ComboBoxItem)MacroList.Items[MacroList.SelectedIndex];
                     MacTextBox.Text = MCI.Content.ToString();
                     MacTextBox.ToolTip = MCI.Content.ToString();
-                    MacroData = File.ReadAllBytes(MacroFolder + MCI.Content + ".mac");
+                    MacroData = File.ReadAllBytes(MacroFolder + MCI.ToolTip + ".mac");
 
                     var MTemp = new MainPage.Macro.Macrox();
                     // This is the inverse of CalMacroLength: byte 3 / 3 steps, each decoded with a
@@ -864,7 +866,7 @@ namespace PritaTix.WindowControl.FBLACKV2
 
         private void MoveDown_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            if (MacroListView.SelectedIndex != MacroListView.Items.Count - 1)
+            if (MacroListView.SelectedIndex > -1 && MacroListView.SelectedIndex != MacroListView.Items.Count - 1)
             {
                 var tTemp = MacroListView.SelectedIndex;
 
@@ -1048,7 +1050,7 @@ namespace PritaTix.WindowControl.FBLACKV2
             }
             else
             {
-                if (MainPage.Macro.MacroList.Count > MacroListView.SelectedIndex)
+                if (MacroListView.SelectedIndex > -1 && MainPage.Macro.MacroList.Count > MacroListView.SelectedIndex)
                 {
                     MainPage.Macro.MacroList.RemoveAt(MacroListView.SelectedIndex);
                     MacroListView.ItemsSource = null;
