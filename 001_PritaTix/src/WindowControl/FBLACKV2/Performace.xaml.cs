@@ -742,30 +742,30 @@ namespace PritaTix.WindowControl.FBLACKV2
                             {
                                 // A stage switch made on the mouse is written into all three
                                 // copies of byte 0. This keeps OK and Apply from treating it as a
-                                // user edit and resending it. Only the low hex digit changes. For
-                                // example, 0x61 with stage 2 reported becomes 0x62.
+                                // user edit and resending it. Only the two active-stage bits
+                                // change. For example, 0x61 with stage 2 reported becomes 0x62.
                                 string A = string.Format("{0:X2}", BProfileData[0]);
                                 switch (Convert.ToInt16(RawData.Substring(5, 1), 16))//DPI檔數
                                 {
                                     case 0:
-                                        BProfileData[0] = Convert.ToByte(A.Substring(0, 1) + "0", 16);
-                                        BProfileRawData[0] = Convert.ToByte(A.Substring(0, 1) + "0", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(A.Substring(0, 1) + "0", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 0);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 0);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 0);
                                         break;
                                     case 1:
-                                        BProfileData[0] = Convert.ToByte(A.Substring(0, 1) + "1", 16);
-                                        BProfileRawData[0] = Convert.ToByte(A.Substring(0, 1) + "1", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(A.Substring(0, 1) + "1", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 1);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 1);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 1);
                                         break;
                                     case 2:
-                                        BProfileData[0] = Convert.ToByte(A.Substring(0, 1) + "2", 16);
-                                        BProfileRawData[0] = Convert.ToByte(A.Substring(0, 1) + "2", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(A.Substring(0, 1) + "2", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 2);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 2);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 2);
                                         break;
                                     case 3:
-                                        BProfileData[0] = Convert.ToByte(A.Substring(0, 1) + "3", 16);
-                                        BProfileRawData[0] = Convert.ToByte(A.Substring(0, 1) + "3", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(A.Substring(0, 1) + "3", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 3);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 3);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 3);
                                         break;
                                 }
                                 //*********Dpi指示燈***********/
@@ -848,27 +848,28 @@ namespace PritaTix.WindowControl.FBLACKV2
         }
 
         /// <summary>
-        /// Puts back every byte from index 4 onward that differs from the stored profile copy, and
-        /// sends each one to the device. Apply does not change EEPROM.EEPROMAddress.ProfileData, so
-        /// this compares against the values the dialog opened with.
+        /// Puts back every byte whose working or applied copy differs from the stored profile
+        /// copy, and sends each one to the device. Apply does not change
+        /// EEPROM.EEPROMAddress.ProfileData, so this compares against the values the dialog opened
+        /// with.
         /// </summary>
         private void CancelB_MouseLeftButtonUp(object sender,
             MouseButtonEventArgs e)
         {
-            for (int n = 4; BProfileData.Length > n; n++)
+            for (int n = 0; BProfileData.Length > n; n++)
             {
-                if (BProfileData[n] != EEPROM.EEPROMAddress.ProfileData[n])
+                if (BProfileData[n] != EEPROM.EEPROMAddress.ProfileData[n] || BProfileRawData[n] != EEPROM.EEPROMAddress.ProfileData[n])
                 {
                     BProfileData[n] = EEPROM.EEPROMAddress.ProfileData[n];
                     MainPage.Functions.SetFeature(new byte[] {
                         0x00, 0xC4, 
-                        0x0F, 0x00, (byte)(n-4), BProfileData[n] },
+                        0x0F, 0x00, (byte)n, BProfileData[n] },
                         MainPage.Define.MouseDevice, (uint)9);
                 }
             }
             // Lift-off and the stage state are always sent, whether or not anything changed. The
             // lift-off report carries the low hex digit of byte 69; the state report carries the
-            // low hex digit of byte 0.
+            // active stage from byte 0.
             MainPage.Functions.SetFeature(new byte[] {
                 0x00, 0xC5, 0x00, 0x2E,
                 Convert.ToByte(string.Format("{0:X2}",
@@ -878,8 +879,7 @@ namespace PritaTix.WindowControl.FBLACKV2
             //滑鼠狀態//
             MainPage.Functions.SetFeature(new byte[] {
                 0x00, 0xC4, 0x0F, 0x01,
-                Convert.ToByte(string.Format("{0:X2}",
-                BProfileData[0]).Substring(1, 1),16) },
+                (byte)(BProfileData[0] & 0x03) },
                 MainPage.Define.MouseDevice, (uint)9);
             DialogResult = false;
         }
@@ -984,8 +984,8 @@ namespace PritaTix.WindowControl.FBLACKV2
         }
 
         /// <summary>
-        /// Rebuilds byte 0 for the chosen stage count. The first four characters are replaced, the
-        /// next two are copied from the old value, and the last two hold the active stage. Stage
+        /// Rebuilds byte 0 for the chosen stage count. The first three characters are replaced, the
+        /// next three are copied from the old value, and the last two hold the active stage. Stage
         /// grids beyond the count are hidden.
         /// </summary>
         private void DLEVELS_SelectionChanged(object sender,
@@ -1006,8 +1006,8 @@ namespace PritaTix.WindowControl.FBLACKV2
             {
                 case 0:
                     // One stage always makes stage 1 active. For example, "01100001" becomes
-                    // "0010" + "00" + "00" = 0x20.
-                    BData = "0010" + BData.Substring(4, 2) + "00";
+                    // "001" + "000" + "00" = 0x20.
+                    BData = "001" + BData.Substring(3, 3) + "00";
                     B2 = "00";
                     Panel.SetZIndex(D1, 1);
                     Panel.SetZIndex(D2, 0);
@@ -1027,7 +1027,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                         // If the count drops below the active stage, the highest remaining stage
                         // becomes active. For example, stage 4 ("11") with two stages becomes
                         // stage 2 ("01").
-                        BData = "0100" + BData.Substring(4, 2) + "01";
+                        BData = "010" + BData.Substring(3, 3) + "01";
                         B2 = "01";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 1);
@@ -1036,7 +1036,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                     }
                     else
                     {
-                        BData = "0100" + BData.Substring(4, 2) + B2;
+                        BData = "010" + BData.Substring(3, 3) + B2;
                     }
                     //送值
                     BProfileData[0] = Convert.ToByte(BData, 2);
@@ -1049,7 +1049,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                     //關閉DPI4
                     if (Convert.ToInt32(B2, 2) > 2)
                     {
-                        BData = "0110" + BData.Substring(4, 2) + "10";
+                        BData = "011" + BData.Substring(3, 3) + "10";
                         B2 = "10";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 0);
@@ -1058,7 +1058,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                     }
                     else
                     {
-                        BData = "0110" + BData.Substring(4, 2) + B2;
+                        BData = "011" + BData.Substring(3, 3) + B2;
                     }
                     //送值
                     BProfileData[0] = Convert.ToByte(BData, 2);
@@ -1070,7 +1070,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 case 3:
                     if (Convert.ToInt32(B2, 2) > 3)
                     {
-                        BData = "1000" + BData.Substring(4, 2) + "11";
+                        BData = "100" + BData.Substring(3, 3) + "11";
                         B2 = "11";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 0);
@@ -1079,7 +1079,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                     }
                     else
                     {
-                        BData = "1000" + BData.Substring(4, 2) + B2;
+                        BData = "100" + BData.Substring(3, 3) + B2;
                     }
                     //送值
                     BProfileData[0] = Convert.ToByte(BData, 2);
@@ -1110,7 +1110,7 @@ namespace PritaTix.WindowControl.FBLACKV2
             this.windowisactive = false;
             string linkimagesource = ((ImageBrush)LinkB2.Background).ImageSource.ToString();
 
-            // The high hex digit is kept and the low digit becomes the stage index. For example,
+            // Only the two active-stage bits are replaced with the stage index. For example,
             // 0x61 with D3 clicked becomes 0x62.
             string BData = string.Format("{0:X2}", BProfileData[0]);
             if (((Grid)sender).Name == "D1")
@@ -1120,7 +1120,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 0);
                 //Data送值//
-                BProfileData[0] = Convert.ToByte(BData.Substring(0, 1) + "0", 16);
+                BProfileData[0] = (byte)((Convert.ToByte(BData, 16) & 0xFC) | 0);
                 if (BProfileData[1] == BProfileData[6])
                 {
                     //**取值并刷新**//
@@ -1154,7 +1154,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D4, 0);
 
                 //Data送值//
-                BProfileData[0] = Convert.ToByte(BData.Substring(0, 1) + "1", 16);
+                BProfileData[0] = (byte)((Convert.ToByte(BData, 16) & 0xFC) | 1);
                 if (BProfileData[2] == BProfileData[7])
                 {
                     //**取值並刷新**//
@@ -1188,7 +1188,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D4, 0);
 
                 //Data送值//
-                BProfileData[0] = Convert.ToByte(BData.Substring(0, 1) + "2", 16);
+                BProfileData[0] = (byte)((Convert.ToByte(BData, 16) & 0xFC) | 2);
                 if (BProfileData[3] == BProfileData[8])
                 {
                     //**取值並刷新**//
@@ -1222,7 +1222,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D4, 1);
 
                 //Data送值//
-                BProfileData[0] = Convert.ToByte(BData.Substring(0, 1) + "3", 16);
+                BProfileData[0] = (byte)((Convert.ToByte(BData, 16) & 0xFC) | 3);
                 if (BProfileData[4] == BProfileData[9])
                 {
                     //**取值並刷新**//
