@@ -677,8 +677,8 @@ namespace PritaTix.WindowControl.FVENTUSX
             e.Handled = true;
         }
         /// <summary>
-        /// Cancel restores every byte from index 4 on that differs from the stored profile and
-        /// sends it to the mouse, undoing previewed changes. Bytes 0 to 3 are never compared or
+        /// Cancel restores every byte from index 4 on where the working or last-applied copy differs
+        /// from the stored profile and sends it to the mouse, undoing previewed changes. Bytes 0 to 3 are never compared or
         /// sent. Byte i goes out with offset i - 4.
         /// </summary>
         private void CancelB_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
@@ -686,7 +686,7 @@ namespace PritaTix.WindowControl.FVENTUSX
             int i;
             for (i = 4; BProfileData.Length > i; i++)
             {
-                if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i])
+                if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i] || BProfileRawData[i] != EEPROM.EEPROMAddress.ProfileData[i])
                 {
                     BProfileData[i] = EEPROM.EEPROMAddress.ProfileData[i];
                     MainPage.Functions.SetFeature(new byte[] { 0, 0xC4, 0X0F, 0X00, (byte)(i - 4), BProfileData[i] }, MainPage.Define.MouseDevice, 9);
