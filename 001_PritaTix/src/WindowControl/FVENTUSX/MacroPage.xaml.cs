@@ -187,12 +187,12 @@ namespace PritaTix.WindowControl.FVENTUSX
                 {
                     // The first clash on a bare name moves to the numbered names. After that each
                     // clash tries the next number, up to 99.
-                    NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
+                    return NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
                 }
                 else
                 {
                     filecount++;
-                    if (filecount < 100) { NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount)); }
+                    if (filecount < 100) { return NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount)); }
                 }
                 return (FileName + FileCount);//IO異常先作罷
             }
@@ -253,6 +253,7 @@ namespace PritaTix.WindowControl.FVENTUSX
                     }
                     else { KeyData.Delay = "0"; }//每處理第一筆資料時歸0
                     KeyData.Delay = KeyData.Delay + "ms";
+                    int idx;
 
                     if (INSERTG.IsEnabled && ICOMBOBOX.SelectedIndex == 0)
                     {
@@ -260,24 +261,25 @@ namespace PritaTix.WindowControl.FVENTUSX
                         // The selection is moved down with it, so the next key is again inserted
                         // in front of the same original step.
                         MainPage.Macro.MacroList.Insert(MacroListView.SelectedIndex, KeyData);
-                        MacroListView.SelectedIndex = MacroListView.SelectedIndex + 1;
+                        idx = MacroListView.SelectedIndex + 1;
                     }
                     else if (INSERTG.IsEnabled && ICOMBOBOX.SelectedIndex == 1)
                     {
                         // Insert-after puts the key just below the selection and then selects it,
                         // so a run of keys keeps its order.
                         MainPage.Macro.MacroList.Insert((MacroListView.SelectedIndex + 1), KeyData);
-                        MacroListView.SelectedIndex = MacroListView.SelectedIndex + 1;
+                        idx = MacroListView.SelectedIndex + 1;
                     }
                     else
                     {
                         MainPage.Macro.MacroList.Add(KeyData);
-                        MacroListView.SelectedIndex = MainPage.Macro.MacroList.Count - 1;
+                        idx = MainPage.Macro.MacroList.Count - 1;
                     }
                     // Clearing and resetting ItemsSource makes the view read the list again after
                     // it was changed in place.
                     MacroListView.ItemsSource = null;
                     MacroListView.ItemsSource = MainPage.Macro.MacroList;
+                    MacroListView.SelectedIndex = idx;
                     MacroListView.ScrollIntoView(MainPage.Macro.MacroList[MacroListView.SelectedIndex]);
                     CalMacroLength();
                 }
@@ -416,7 +418,7 @@ namespace PritaTix.WindowControl.FVENTUSX
                 MacroData[5] = (byte)MacroNameBytes.Length;
                 for (int i = 0; MacroNameBytes.Length > i; i++)
                 { MacroData[6 + i] = MacroNameBytes[i]; }
-                System.IO.File.WriteAllBytes((MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content + ".mac"), MacroData);
+                System.IO.File.WriteAllBytes((MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).ToolTip + ".mac"), MacroData);
             }
             DialogResult = true;
         }
@@ -430,7 +432,7 @@ namespace PritaTix.WindowControl.FVENTUSX
                 MacroData[5] = (byte)MacroNameBytes.Length;
                 for (int i = 0; MacroNameBytes.Length > i; i++)
                 { MacroData[6 + i] = MacroNameBytes[i]; }
-                System.IO.File.WriteAllBytes((MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content + ".mac"), MacroData);
+                System.IO.File.WriteAllBytes((MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).ToolTip + ".mac"), MacroData);
                 ApplyB.IsEnabled = false;
             }
         }
@@ -453,7 +455,7 @@ namespace PritaTix.WindowControl.FVENTUSX
                 // A name unchanged or changed only in case is the file just written: keep it.
                 if (!string.Equals(((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content.ToString(), setMacName, StringComparison.OrdinalIgnoreCase))
                 {
-                    System.IO.File.Delete((MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content + ".mac"));
+                    System.IO.File.Delete((MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).ToolTip + ".mac"));
                 }
                 ListMacro();
                 for (int i = 0; MacroList.Items.Count > i; i++)
@@ -606,7 +608,7 @@ namespace PritaTix.WindowControl.FVENTUSX
                     combobox = ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]);
                     MacTextBox.Text = combobox.Content.ToString();
                     MacTextBox.ToolTip = combobox.Content.ToString();
-                    MacroData = System.IO.File.ReadAllBytes(MacroFolder + combobox.Content + ".mac");
+                    MacroData = System.IO.File.ReadAllBytes(MacroFolder + combobox.ToolTip + ".mac");
                     // Step count is the stored byte length divided by 4: bytes 3-4 of 12 and 0
                     // give 3 steps.
                     for (int i = 0; ((MacroData[3] + (MacroData[4] * 256)) / 4) > i; i++)//最大中斷點65535個靜動(看Macro長度魔術表)
@@ -711,7 +713,7 @@ namespace PritaTix.WindowControl.FVENTUSX
 
         private void MoveDown_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            if (MacroListView.SelectedIndex != (MacroListView.Items.Count - 1))
+            if (MacroListView.SelectedIndex > -1 && MacroListView.SelectedIndex != (MacroListView.Items.Count - 1))
             {
                 int idx = MacroListView.SelectedIndex;
                 // The step is copied two places down and then the original is removed. For [A,B,C]
@@ -857,7 +859,7 @@ namespace PritaTix.WindowControl.FVENTUSX
             }
             else
             {
-                if (MainPage.Macro.MacroList.Count > MacroListView.SelectedIndex)
+                if (MacroListView.SelectedIndex > -1 && MainPage.Macro.MacroList.Count > MacroListView.SelectedIndex)
                 {
                     // Without the lock only the selected step is removed.
                     MainPage.Macro.MacroList.RemoveAt(MacroListView.SelectedIndex);
