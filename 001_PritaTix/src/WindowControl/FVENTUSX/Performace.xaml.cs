@@ -693,7 +693,7 @@ namespace PritaTix.WindowControl.FVENTUSX
         {
             for (int i = 4; BProfileData.Length > i; i++)
             {
-                if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i])
+                if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i] || BProfileRawData[i] != EEPROM.EEPROMAddress.ProfileData[i])
                 {
                     BProfileData[i] = EEPROM.EEPROMAddress.ProfileData[i];
                     // Each byte from index 4 on is sent by its offset from 4. For example, byte 8
