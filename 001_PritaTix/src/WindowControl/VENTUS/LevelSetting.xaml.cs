@@ -82,7 +82,7 @@ namespace PritaTix.WindowControl.VENTUS
             }
             // The last two binary digits of byte 0 select the active level, 0 to 3.
             string Level = Binary.Substring(6, 2);
-            switch (Convert.ToInt32(Level))
+            switch (Convert.ToInt32(Level, 2))
             {
                 case 0:
                     Panel.SetZIndex(D1, 1);
@@ -141,7 +141,7 @@ namespace PritaTix.WindowControl.VENTUS
 
             // Called even when the selection did not change, because then DLEVELS_SelectionChanged
             // does not run to refresh the rows.
-            UpdateDPIUIValue(Convert.ToByte(Level));
+            UpdateDPIUIValue(Convert.ToByte(Level, 2));
         }
 
 
@@ -677,39 +677,39 @@ namespace PritaTix.WindowControl.VENTUS
                             if (Data.Substring(Data.Length - 4, 4) == "02A4")
                             {
                                 string DPI = string.Format("{0:X2}", BProfileData[0]);
-                                // Keeps the high nibble of byte 0 and puts the reported level in
-                                // the low nibble, e.g. 0x41 with level 3 becomes 0x43.
+                                // Keeps all but the two level bits of byte 0 and puts the reported
+                                // level in them, e.g. 0x41 with level 3 becomes 0x43.
                                 // BProfileRawData and the shared ProfileData get the same value,
                                 // so a later Apply or OK does not send this change back to the
                                 // mouse.
                                 switch (Convert.ToInt16(Data.Substring(5, 1), 16))
                                 {
                                     case 0x00:
-                                        BProfileData[0] = Convert.ToByte(DPI.Substring(0, 1) + "0", 16);
-                                        BProfileRawData[0] = Convert.ToByte(DPI.Substring(0, 1) + "0", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(DPI.Substring(0, 1) + "0", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x00);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x00);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x00);
                                         break;
                                     case 0x01:
-                                        BProfileData[0] = Convert.ToByte(DPI.Substring(0, 1) + "1", 16);
-                                        BProfileRawData[0] = Convert.ToByte(DPI.Substring(0, 1) + "1", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(DPI.Substring(0, 1) + "1", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x01);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x01);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x01);
                                         break;
                                     case 0x02:
-                                        BProfileData[0] = Convert.ToByte(DPI.Substring(0, 1) + "2", 16);
-                                        BProfileRawData[0] = Convert.ToByte(DPI.Substring(0, 1) + "2", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(DPI.Substring(0, 1) + "2", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x02);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x02);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x02);
                                         break;
                                     case 0x03:
-                                        BProfileData[0] = Convert.ToByte(DPI.Substring(0, 1) + "3", 16);
-                                        BProfileRawData[0] = Convert.ToByte(DPI.Substring(0, 1) + "3", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(DPI.Substring(0, 1) + "3", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x03);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x03);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x03);
                                         break;
                                 }
                                 this.SwitchDPI();
                             }
                             else if (Data.Substring(Data.Length - 4, 4) == "01A4")//Profile
                             {
-                                // The digit just before "01A4" is the new profile index. It
+                                // Digit 4 (the 2 of "00002001A4") is the new profile index. It
                                 // becomes Define.NowProfile, and OKB uses it to choose which
                                 // ProfileNData cache it updates.
                                 byte ProfileIndex = Convert.ToByte(Data.Substring(4, 1), 16);
@@ -785,16 +785,16 @@ namespace PritaTix.WindowControl.VENTUS
 
         private void CancelB_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            for (int count = 4; BProfileData.Length > count; count++)
+            for (int count = 0; BProfileData.Length > count; count++)
             {
-                if (BProfileData[count] != EEPROM.EEPROMAddress.ProfileData[count])
+                if (BProfileData[count] != EEPROM.EEPROMAddress.ProfileData[count] || BProfileRawData[count] != EEPROM.EEPROMAddress.ProfileData[count])
                 {
                     BProfileData[count] = EEPROM.EEPROMAddress.ProfileData[count];
-                    Functions.SetFeature(new byte[] { 0, 0xC4, 15, 0, (byte)(count - 4), BProfileData[count] }, Define.MouseDevice, 9);
+                    Functions.SetFeature(new byte[] { 0, 0xC4, 15, 0, (byte)count, BProfileData[count] }, Define.MouseDevice, 9);
                 }
             }
-            Functions.SetFeature(new byte[] { 0, 0xC5, 0x00, 0x2E, Convert.ToByte(string.Format("{0:X2}", BProfileData[6]).Substring(1, 1), 16) }, Define.MouseDevice, 9);
-            Functions.SetFeature(new byte[] { 0, 0xC4, 15, 0x01, Convert.ToByte(string.Format("{0:X2}", BProfileData[7]).Substring(1, 1), 16) }, Define.MouseDevice, 9);
+            Functions.SetFeature(new byte[] { 0, 0xC5, 0x00, 0x2E, Convert.ToByte(string.Format("{0:X2}", BProfileData[69]).Substring(1, 1), 16) }, Define.MouseDevice, 9);
+            Functions.SetFeature(new byte[] { 0, 0xC4, 15, 0x01, (byte)(BProfileData[0] & 0x03) }, Define.MouseDevice, 9);
             this.DialogResult = false;
         }
 
@@ -881,7 +881,7 @@ namespace PritaTix.WindowControl.VENTUS
 
 
         /// <summary>
-        /// Rebuilds byte 0 for the new level count. The top digits become the count, the two digits
+        /// Rebuilds byte 0 for the new level count. The top digits become the count, the three digits
         /// in the middle are kept, and the level digits are kept unless they must move to a
         /// remaining level. It also hides the rows beyond the count.
         /// </summary>
@@ -901,9 +901,9 @@ namespace PritaTix.WindowControl.VENTUS
             switch (DLEVELS.SelectedIndex)
             {
                 case 0:
-                    // Example: 0x83 = "10000011" with one level selected becomes "0010" + "00" +
+                    // Example: 0x83 = "10000011" with one level selected becomes "001" + "000" +
                     // "00" = 0x20.
-                    Binary = "0010" + Binary.Substring(4, 2) + "00";
+                    Binary = "001" + Binary.Substring(3, 3) + "00";
                     Level = "00";
                     Panel.SetZIndex(D1, 1);
                     Panel.SetZIndex(D2, 0);
@@ -916,11 +916,11 @@ namespace PritaTix.WindowControl.VENTUS
                     D4.Visibility = System.Windows.Visibility.Hidden;
                     break;
                 case 1:
-                    if (Convert.ToInt32(Level) > 0x01)
+                    if (Convert.ToInt32(Level, 2) > 0x01)
                     {
-                        // Example: 0x83 with two levels selected becomes "0100" + "00" + "01" =
+                        // Example: 0x83 with two levels selected becomes "010" + "000" + "01" =
                         // 0x41, and row D2 becomes active.
-                        Binary = "0100" + Binary.Substring(4, 2) + "01";
+                        Binary = "010" + Binary.Substring(3, 3) + "01";
                         Level = "01";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 1);
@@ -929,7 +929,7 @@ namespace PritaTix.WindowControl.VENTUS
                     }
                     else
                     {
-                        Binary = "0100" + Binary.Substring(4, 2) + Level;
+                        Binary = "010" + Binary.Substring(3, 3) + Level;
                     }
                     BProfileData[0] = Convert.ToByte(Binary, 2);
                     D1.Visibility = System.Windows.Visibility.Visible;
@@ -938,9 +938,9 @@ namespace PritaTix.WindowControl.VENTUS
                     D4.Visibility = System.Windows.Visibility.Hidden;
                     break;
                 case 2:
-                    if (Convert.ToInt32(Level) > 0x02)
+                    if (Convert.ToInt32(Level, 2) > 0x02)
                     {
-                        Binary = "0110" + Binary.Substring(4, 2) + "10";
+                        Binary = "011" + Binary.Substring(3, 3) + "10";
                         Level = "10";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 0);
@@ -949,7 +949,7 @@ namespace PritaTix.WindowControl.VENTUS
                     }
                     else
                     {
-                        Binary = "0110" + Binary.Substring(4, 2) + Level;
+                        Binary = "011" + Binary.Substring(3, 3) + Level;
                     }
                     BProfileData[0] = Convert.ToByte(Binary, 2);
                     D1.Visibility = System.Windows.Visibility.Visible;
@@ -958,9 +958,9 @@ namespace PritaTix.WindowControl.VENTUS
                     D4.Visibility = System.Windows.Visibility.Hidden;
                     break;
                 case 3:
-                    if (Convert.ToInt32(Level) > 0x03)
+                    if (Convert.ToInt32(Level, 2) > 0x03)
                     {
-                        Binary = "1000" + Binary.Substring(4, 2) + "11";
+                        Binary = "100" + Binary.Substring(3, 3) + "11";
                         Level = "11";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 0);
@@ -969,7 +969,7 @@ namespace PritaTix.WindowControl.VENTUS
                     }
                     else
                     {
-                        Binary = "1000" + Binary.Substring(4, 2) + Level;
+                        Binary = "100" + Binary.Substring(3, 3) + Level;
                     }
                     BProfileData[0] = Convert.ToByte(Binary, 2);
                     D1.Visibility = System.Windows.Visibility.Visible;
@@ -1009,9 +1009,9 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 0);
-                // Keeps the high nibble of byte 0 and sets the low nibble to the level. 0x43
+                // Keeps all but the two level bits of byte 0 and sets them to the level. 0x43
                 // becomes 0x40 for D1, or 0x41 if D2 is clicked.
-                BProfileData[0] = Convert.ToByte(DPIBinary.Substring(0, 1) + "0", 16);
+                BProfileData[0] = (byte)((Convert.ToByte(DPIBinary, 16) & 0xFC) | 0x00);
                 if (BProfileData[1] == BProfileData[6])
                 {
                     LinkB2.IsChecked = true;
@@ -1037,7 +1037,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 1);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = Convert.ToByte(DPIBinary.Substring(0, 1) + "1", 16);
+                BProfileData[0] = (byte)((Convert.ToByte(DPIBinary, 16) & 0xFC) | 0x01);
                 if (BProfileData[2] == BProfileData[7])
                 {
                     LinkB2.IsChecked = true;
@@ -1063,7 +1063,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 1);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = Convert.ToByte(DPIBinary.Substring(0, 1) + "2", 16);
+                BProfileData[0] = (byte)((Convert.ToByte(DPIBinary, 16) & 0xFC) | 0x02);
                 if (BProfileData[3] == BProfileData[8])
                 {
                     LinkB2.IsChecked = true;
@@ -1089,7 +1089,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 1);
-                BProfileData[0] = Convert.ToByte(DPIBinary.Substring(0, 1) + "3", 16);
+                BProfileData[0] = (byte)((Convert.ToByte(DPIBinary, 16) & 0xFC) | 0x03);
                 if (BProfileData[4] == BProfileData[9])
                 {
                     LinkB2.IsChecked = true;
