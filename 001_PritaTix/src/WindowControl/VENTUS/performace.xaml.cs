@@ -750,29 +750,29 @@ namespace PritaTix.WindowControl.VENTUS
                                 switch (Convert.ToInt16(St.Substring(5, 1), 16))
                                 {
                                     case 0:
-                                        // The high hex digit of byte 0 is kept and the low digit
-                                        // is replaced by the stage index.
-                                        BProfileData[0] = Convert.ToByte(Q.Substring(0, 1) + "0", 16);
-                                        BProfileRawData[0] = Convert.ToByte(Q.Substring(0, 1) + "0", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(Q.Substring(0, 1) + "0", 16);
+                                        // All but the two stage bits of byte 0 are kept, and
+                                        // those take the stage index.
+                                        BProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 0);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 0);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 0);
                                         break;
 
                                     case 1:
-                                        BProfileData[0] = Convert.ToByte(Q.Substring(0, 1) + "1", 16);
-                                        BProfileRawData[0] = Convert.ToByte(Q.Substring(0, 1) + "1", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(Q.Substring(0, 1) + "1", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 1);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 1);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 1);
                                         break;
 
                                     case 2:
-                                        BProfileData[0] = Convert.ToByte(Q.Substring(0, 1) + "2", 16);
-                                        BProfileRawData[0] = Convert.ToByte(Q.Substring(0, 1) + "2", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(Q.Substring(0, 1) + "2", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 2);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 2);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 2);
                                         break;
 
                                     case 3:
-                                        BProfileData[0] = Convert.ToByte(Q.Substring(0, 1) + "3", 16);
-                                        BProfileRawData[0] = Convert.ToByte(Q.Substring(0, 1) + "3", 16);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(Q.Substring(0, 1) + "3", 16);
+                                        BProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 3);
+                                        BProfileRawData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 3);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 3);
                                         break;
                                 }
                                 // SwitchDPI re-reads byte 0 to move the highlight and the sliders.
@@ -850,15 +850,15 @@ namespace PritaTix.WindowControl.VENTUS
             e.Handled = true;
         }
         /// <summary>
-        /// Restores the device to the stored profile. Every byte of the working copy that differs
-        /// from EEPROM.EEPROMAddress.ProfileData is reset and sent back, since Apply may have
-        /// changed the device without updating the stored copy.
+        /// Restores the device to the stored profile. Every byte of the working copy or of the
+        /// applied copy that differs from EEPROM.EEPROMAddress.ProfileData is reset and sent back,
+        /// since Apply may have changed the device without updating the stored copy.
         /// </summary>
         private void CancelB_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             for (int i = 0; BProfileData.Length > i; i++)
             {
-                if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i])
+                if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i] || BProfileRawData[i] != EEPROM.EEPROMAddress.ProfileData[i])
                 {
                     BProfileData[i] = EEPROM.EEPROMAddress.ProfileData[i];
                     // 0xC4, 0x0F, 0x00 writes one profile byte, followed by offset i and then the
@@ -869,7 +869,7 @@ namespace PritaTix.WindowControl.VENTUS
 
             // Only the low hex digit of byte 69 is sent, so 0x8A sends 10.
             Functions.SetFeature(new byte[] { 0x00, 0xC5, 0x00, 0x2E, Convert.ToByte(String.Format("{0:X2}", BProfileData[69]).Substring(1, 1), 16) }, Define.MouseDevice, 9);//DPI回报率调校值
-            Functions.SetFeature(new byte[] { 0x00, 0xC4, 0x0F, 0x01, Convert.ToByte(String.Format("{0:X2}", BProfileData[0]).Substring(1, 1), 16) }, Define.MouseDevice, 9);//DPI档位切换值
+            Functions.SetFeature(new byte[] { 0x00, 0xC4, 0x0F, 0x01, (byte)(BProfileData[0] & 0x03) }, Define.MouseDevice, 9);//DPI档位切换值
             DialogResult = false;
         }
         /// <summary>
@@ -960,7 +960,7 @@ namespace PritaTix.WindowControl.VENTUS
 
         #region 同片区域事件防溢位处理
         /// <summary>
-        /// Rewrites the top four bits of byte 0 with the new stage count and keeps bits 4-5. It
+        /// Rewrites the top three bits of byte 0 with the new stage count and keeps bits 3-5. It
         /// pulls the current stage back to the last allowed one when it is out of range, so stage
         /// index 2 with a new count of 2 becomes index 1. Grids beyond the count are hidden.
         /// </summary>
@@ -982,7 +982,7 @@ namespace PritaTix.WindowControl.VENTUS
             {
                 case 0:
                     // With one stage, only index 0 is possible.
-                    s1 = "0010" + s1.Substring(4, 2) + "00";
+                    s1 = "001" + s1.Substring(3, 3) + "00";
                     s2 = "00";
                     Panel.SetZIndex(D1, 1);
                     Panel.SetZIndex(D2, 0);
@@ -999,7 +999,7 @@ namespace PritaTix.WindowControl.VENTUS
                     // Binary 10 or 11 is out of range for two stages and becomes 01.
                     if (Convert.ToInt32(s2, 2) > 1)
                     {
-                        s1 = "0100" + s1.Substring(4, 2) + "01";
+                        s1 = "010" + s1.Substring(3, 3) + "01";
                         s2 = "01";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 1);
@@ -1008,7 +1008,7 @@ namespace PritaTix.WindowControl.VENTUS
                     }
                     else
                     {
-                        s1 = "0100" + s1.Substring(4, 2) + s2;
+                        s1 = "010" + s1.Substring(3, 3) + s2;
                     }
                     BProfileData[0] = Convert.ToByte(s1, 2);
                     D1.Visibility = Visibility.Visible;
@@ -1020,7 +1020,7 @@ namespace PritaTix.WindowControl.VENTUS
                 case 2:
                     if (Convert.ToInt32(s2, 2) > 2)
                     {
-                        s1 = "0110" + s1.Substring(4, 2) + "10";
+                        s1 = "011" + s1.Substring(3, 3) + "10";
                         s2 = "10";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 0);
@@ -1029,7 +1029,7 @@ namespace PritaTix.WindowControl.VENTUS
                     }
                     else
                     {
-                        s1 = "0110" + s1.Substring(4, 2) + s2;
+                        s1 = "011" + s1.Substring(3, 3) + s2;
                     }
                     BProfileData[0] = Convert.ToByte(s1, 2);
                     D1.Visibility = Visibility.Visible;
@@ -1041,7 +1041,7 @@ namespace PritaTix.WindowControl.VENTUS
                 case 3:
                     if (Convert.ToInt32(s2, 2) > 3)
                     {
-                        s1 = "1000" + s1.Substring(4, 2) + "11";
+                        s1 = "100" + s1.Substring(3, 3) + "11";
                         s2 = "11";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 0);
@@ -1050,7 +1050,7 @@ namespace PritaTix.WindowControl.VENTUS
                     }
                     else
                     {
-                        s1 = "1000" + s1.Substring(4, 2) + s2;
+                        s1 = "100" + s1.Substring(3, 3) + s2;
                     }
                     BProfileData[0] = Convert.ToByte(s1, 2);
                     D1.Visibility = Visibility.Visible;
@@ -1076,7 +1076,7 @@ namespace PritaTix.WindowControl.VENTUS
         }
         /// <summary>
         /// Makes the clicked grid the current stage. It gives the grid ZIndex 1, writes its index
-        /// into the low hex digit of byte 0, and loads its values into the sliders with the same
+        /// into the two low bits of byte 0, and loads its values into the sliders with the same
         /// LinkB2 toggle as UpdateDPIUIValue.
         /// </summary>
         private void D1_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)//滑鼠左鍵按下時的動作star
@@ -1094,8 +1094,8 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 0);
-                // Keeps the high hex digit, and the low digit becomes the stage index.
-                BProfileData[0] = Convert.ToByte(o3.Substring(0, 1) + "0", 16);
+                // Keeps all but the two stage bits, and those become the stage index.
+                BProfileData[0] = (byte)((Convert.ToByte(o3, 16) & 0xFC) | 0);
                 if (BProfileData[1] == BProfileData[6])
                 {
                     LinkB2.IsChecked = true;
@@ -1121,7 +1121,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 1);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = Convert.ToByte(o3.Substring(0, 1) + "1", 16);
+                BProfileData[0] = (byte)((Convert.ToByte(o3, 16) & 0xFC) | 1);
                 if (BProfileData[2] == BProfileData[7])
                 {
                     LinkB2.IsChecked = true;
@@ -1147,7 +1147,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 1);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = Convert.ToByte(o3.Substring(0, 1) + "2", 16);
+                BProfileData[0] = (byte)((Convert.ToByte(o3, 16) & 0xFC) | 2);
                 if (BProfileData[3] == BProfileData[8])
                 {
                     LinkB2.IsChecked = true;
@@ -1173,7 +1173,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 1);
-                BProfileData[0] = Convert.ToByte(o3.Substring(0, 1) + "3", 16);
+                BProfileData[0] = (byte)((Convert.ToByte(o3, 16) & 0xFC) | 3);
                 if (BProfileData[4] == BProfileData[9])
                 {
                     LinkB2.IsChecked = true;
