@@ -195,6 +195,9 @@ namespace MainPage
             for (int j = 0; str.Count > j; j++)           
             {
                 
+                if (temp >= DeviceVID.Count)
+                    break;
+
                 Define.CompareDevice = GetDevice(str[j], 0);
 
                 // Pairing is by position: temp is the mouse index. A path that does not carry that
@@ -218,7 +221,7 @@ namespace MainPage
                 }
 
 
-                temp++;
+                temp = KeyBoardDevice.Count;
                 
             }
 
