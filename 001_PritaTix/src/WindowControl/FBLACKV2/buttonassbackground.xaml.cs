@@ -855,64 +855,64 @@ namespace PritaTix.WindowControl.FBLACKV2
                                 {
                                     string P4 = String.Format("{0:X2}", BProfileData[0]);
                                     // Only slots 0 to 3 are handled. If the reported slot is
-                                    // already the active one (the low hex digit of byte 0), bytes
+                                    // already the active one (the two low bits of byte 0), bytes
                                     // slot + 1 and slot + 6 are restored from the baseline,
-                                    // dropping unsaved edits to them. Otherwise the low digit of
-                                    // byte 0 is replaced in the working, baseline and global
-                                    // copies and the high digit is kept, so 0x21 with slot 3
+                                    // dropping unsaved edits to them. Otherwise those two bits of
+                                    // byte 0 are replaced in the working, baseline and global
+                                    // copies and the other bits are kept, so 0x21 with slot 3
                                     // becomes 0x23.
                                     switch (Convert.ToInt16(HIDData.Substring(5, 1), 16))
                                     {
                                         case 0:
-                                            if (String.Format("{0:X2}", BProfileData[0]).Substring(1, 1) == "0")
+                                            if ((BProfileData[0] & 0x03) == 0)
                                             {
                                                 BProfileData[1] = BProfileRawData[1];
                                                 BProfileData[6] = BProfileRawData[6];
                                             }
                                             else
                                             {
-                                                BProfileData[0] = Convert.ToByte(P4.Substring(0, 1) + "0", 16);
-                                                BProfileRawData[0] = Convert.ToByte(P4.Substring(0, 1) + "0", 16);
-                                                EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(P4.Substring(0, 1) + "0", 16);//目前設定
+                                                BProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 0);
+                                                BProfileRawData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 0);
+                                                EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 0);//目前設定
                                             }
                                             break;
                                         case 1:
-                                            if (String.Format("{0:X2}", BProfileData[0]).Substring(1, 1) == "1")
+                                            if ((BProfileData[0] & 0x03) == 1)
                                             {
                                                 BProfileData[2] = BProfileRawData[2];
                                                 BProfileData[7] = BProfileRawData[7];
                                             }
                                             else
                                             {
-                                                BProfileData[0] = Convert.ToByte(P4.Substring(0, 1) + "1", 16);
-                                                BProfileRawData[0] = Convert.ToByte(P4.Substring(0, 1) + "1", 16);
-                                                EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(P4.Substring(0, 1) + "1", 16);//目前設定
+                                                BProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 1);
+                                                BProfileRawData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 1);
+                                                EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 1);//目前設定
                                             }
                                             break;
                                         case 2:
-                                            if (String.Format("{0:X2}", BProfileData[0]).Substring(1, 1) == "2")
+                                            if ((BProfileData[0] & 0x03) == 2)
                                             {
                                                 BProfileData[3] = BProfileRawData[3];
                                                 BProfileData[8] = BProfileRawData[8];
                                             }
                                             else
                                             {
-                                                BProfileData[0] = Convert.ToByte(P4.Substring(0, 1) + "2", 16);
-                                                BProfileRawData[0] = Convert.ToByte(P4.Substring(0, 1) + "2", 16);
-                                                EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(P4.Substring(0, 1) + "2", 16);//目前設定
+                                                BProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 2);
+                                                BProfileRawData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 2);
+                                                EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 2);//目前設定
                                             }
                                             break;
                                         case 3:
-                                            if (String.Format("{0:X2}", BProfileData[0]).Substring(1, 1) == "3")
+                                            if ((BProfileData[0] & 0x03) == 3)
                                             {
                                                 BProfileData[4] = BProfileRawData[4];
                                                 BProfileData[9] = BProfileRawData[9];
                                             }
                                             else
                                             {
-                                                BProfileData[0] = Convert.ToByte(P4.Substring(0, 1) + "3", 16);
-                                                BProfileRawData[0] = Convert.ToByte(P4.Substring(0, 1) + "3", 16);
-                                                EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(P4.Substring(0, 1) + "3", 16);//目前設定
+                                                BProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 3);
+                                                BProfileRawData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 3);
+                                                EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 3);//目前設定
                                             }
                                             break;
                                     }
@@ -1063,14 +1063,15 @@ namespace PritaTix.WindowControl.FBLACKV2
         }
         #region CancelB
         /// <summary>
-        /// Cancel sends back every byte that differs from the global ProfileData. Apply never
-        /// changes that copy, so edits already applied are undone on the device as well.
+        /// Cancel sends back every byte whose working or applied copy differs from the global
+        /// ProfileData. Apply never changes that copy, so edits already applied are undone on the
+        /// device as well.
         /// </summary>
         private void CancelB_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             for (int i = 0; i < BProfileData.Length; i++)
             {
-                if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i])
+                if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i] || BProfileRawData[i] != EEPROM.EEPROMAddress.ProfileData[i])
                 {
                     BProfileData[i] = EEPROM.EEPROMAddress.ProfileData[i];
                     Functions.SetFeature(new byte[] { 0x00, 0xC4, 0x0F, 0x00, Convert.ToByte(i), BProfileData[i] }, Define.MouseDevice, 9);
@@ -1099,7 +1100,7 @@ namespace PritaTix.WindowControl.FBLACKV2
             // update LaunchApp.
             hklm.SetValue("Profile" + Define.NowProfile + "Button" + ButtonNum + "App", LaunchApp[0]);
             hklm.SetValue("Profile" + Define.NowProfile + "Button" + ButtonNum + "AppName", LaunchApp[1]);
-            Functions.SetFeature(new byte[] { 0x00, 0xC4, 0x0F, 0x01, Convert.ToByte((String.Format("{0:X2}", BProfileData[0]).Substring(1, 1)), 16) }, Define.MouseDevice, 9);
+            Functions.SetFeature(new byte[] { 0x00, 0xC4, 0x0F, 0x01, (byte)(BProfileData[0] & 0x03) }, Define.MouseDevice, 9);
             this.DialogResult = false;
         }
         #endregion
@@ -2133,9 +2134,9 @@ namespace PritaTix.WindowControl.FBLACKV2
                 System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
                 return;
             }
-            // This re-sends the active slot, taken from the low hex digit of byte 0, so 0x23 sends
+            // This re-sends the active slot, taken from the two low bits of byte 0, so 0x2B sends
             // 3.
-            Functions.SetFeature(new byte[] { 0x00, 0xC4, 0x0F, 0x01, Convert.ToByte((String.Format("{0:X2}", BProfileData[0]).Substring(1, 1)), 16) }, Define.MouseDevice, 9);
+            Functions.SetFeature(new byte[] { 0x00, 0xC4, 0x0F, 0x01, (byte)(BProfileData[0] & 0x03) }, Define.MouseDevice, 9);
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
             ApplyB.IsEnabled = false;
         }

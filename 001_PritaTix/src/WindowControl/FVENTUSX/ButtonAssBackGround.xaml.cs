@@ -976,13 +976,13 @@ namespace PritaTix.WindowControl.FVENTUSX
         /// <summary>當滑鼠在取消標籤放開(Click)時</summary>
         private void CancelB_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            // Apply never updates EEPROM.EEPROMAddress.ProfileData, so comparing against it also
-            // catches bytes already sent by Apply in this session. Those bytes get the cached
-            // values written back to the device. Buffer byte i goes to device address i - 4, so
-            // byte 27, the type of button 0, goes to address 23.
+            // Apply never updates EEPROM.EEPROMAddress.ProfileData, so bytes that it sent, as
+            // BProfileRawData shows, get the cached values written back to the device. Buffer
+            // byte i goes to device address i - 4, so byte 27, the type of button 0, goes to
+            // address 23.
             for (int i = 4; BProfileData.Length > i; i++)
             {
-                if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i])
+                if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i] || BProfileRawData[i] != EEPROM.EEPROMAddress.ProfileData[i])
                 {
                     BProfileData[i] = EEPROM.EEPROMAddress.ProfileData[i];
                     Functions.SetFeature(new byte[] { 0x00, 0xC4, 0x0F, 0x00, (byte)(i - 4), BProfileData[i] }, Define.MouseDevice, 9);

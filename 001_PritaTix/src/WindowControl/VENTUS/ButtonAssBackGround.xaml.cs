@@ -879,55 +879,55 @@ namespace PritaTix.WindowControl.VENTUS
 							switch (Convert.ToInt16(text3.Substring(5, 1), 16))
 							{
 							case 0:
-								if ($"{BProfileData[0]:X2}".Substring(1, 1) == "0")
+								if ((BProfileData[0] & 0x03) == 0)
 								{
 									BProfileData[1] = BProfileRawData[1];
 									BProfileData[6] = BProfileRawData[6];
 								}
 								else
 								{
-									BProfileData[0] = Convert.ToByte(text4.Substring(0, 1) + "0", 16);
-									BProfileRawData[0] = Convert.ToByte(text4.Substring(0, 1) + "0", 16);
-									EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(text4.Substring(0, 1) + "0", 16);
+									BProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 0);
+									BProfileRawData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 0);
+									EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 0);
 								}
 								break;
 							case 1:
-								if ($"{BProfileData[0]:X2}".Substring(1, 1) == "1")
+								if ((BProfileData[0] & 0x03) == 1)
 								{
 									BProfileData[2] = BProfileRawData[2];
 									BProfileData[7] = BProfileRawData[7];
 								}
 								else
 								{
-									BProfileData[0] = Convert.ToByte(text4.Substring(0, 1) + "1", 16);
-									BProfileRawData[0] = Convert.ToByte(text4.Substring(0, 1) + "1", 16);
-									EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(text4.Substring(0, 1) + "1", 16);
+									BProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 1);
+									BProfileRawData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 1);
+									EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 1);
 								}
 								break;
 							case 2:
-								if ($"{BProfileData[0]:X2}".Substring(1, 1) == "2")
+								if ((BProfileData[0] & 0x03) == 2)
 								{
 									BProfileData[3] = BProfileRawData[3];
 									BProfileData[8] = BProfileRawData[8];
 								}
 								else
 								{
-									BProfileData[0] = Convert.ToByte(text4.Substring(0, 1) + "2", 16);
-									BProfileRawData[0] = Convert.ToByte(text4.Substring(0, 1) + "2", 16);
-									EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(text4.Substring(0, 1) + "2", 16);
+									BProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 2);
+									BProfileRawData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 2);
+									EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 2);
 								}
 								break;
 							case 3:
-								if ($"{BProfileData[0]:X2}".Substring(1, 1) == "3")
+								if ((BProfileData[0] & 0x03) == 3)
 								{
 									BProfileData[4] = BProfileRawData[4];
 									BProfileData[9] = BProfileRawData[9];
 								}
 								else
 								{
-									BProfileData[0] = Convert.ToByte(text4.Substring(0, 1) + "3", 16);
-									BProfileRawData[0] = Convert.ToByte(text4.Substring(0, 1) + "3", 16);
-									EEPROM.EEPROMAddress.ProfileData[0] = Convert.ToByte(text4.Substring(0, 1) + "3", 16);
+									BProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 3);
+									BProfileRawData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 3);
+									EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 3);
 								}
 								break;
 							}
@@ -1045,7 +1045,7 @@ namespace PritaTix.WindowControl.VENTUS
 		{
 			for (int i = 0; i < BProfileData.Length; i++)
 			{
-				if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i])
+				if (BProfileData[i] != EEPROM.EEPROMAddress.ProfileData[i] || BProfileRawData[i] != EEPROM.EEPROMAddress.ProfileData[i])
 				{
 					BProfileData[i] = EEPROM.EEPROMAddress.ProfileData[i];
 					MainPage.Functions.SetFeature(new byte[6]
@@ -1084,7 +1084,7 @@ namespace PritaTix.WindowControl.VENTUS
 				196,
 				15,
 				1,
-				Convert.ToByte($"{BProfileData[0]:X2}".Substring(1, 1), 16)
+				(byte)(BProfileData[0] & 0x03)
 			}, MainPage.Define.MouseDevice, 9u);
 			base.DialogResult = false;
 		}
@@ -3917,7 +3917,7 @@ namespace PritaTix.WindowControl.VENTUS
 				196,
 				15,
 				1,
-				Convert.ToByte($"{BProfileData[0]:X2}".Substring(1, 1), 16)
+				(byte)(BProfileData[0] & 0x03)
 			}, MainPage.Define.MouseDevice, 9u);
 			Mouse.OverrideCursor = Cursors.Arrow;
 			ApplyB.IsEnabled = false;
