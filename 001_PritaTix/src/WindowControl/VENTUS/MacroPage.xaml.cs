@@ -222,14 +222,14 @@ namespace PritaTix.WindowControl.VENTUS
                 // file is made.
                 if (FileCount == "")
                 {
-                    NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
+                    return NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
                 }
                 else
                 {
                     filecount += 1;
                     if (filecount < 100)
                     {
-                        NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
+                        return NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
                     }
                 }
                 return FileName + FileCount;
@@ -337,9 +337,12 @@ namespace PritaTix.WindowControl.VENTUS
                         MacroListView.SelectedIndex = Macro.MacroList.Count - 1;
                     }
                     // Setting null first makes WPF rebuild the rows. Assigning the same list again
-                    // on its own would not refresh them.
+                    // on its own would not refresh them. The rebuild clears the selection, so it is
+                    // set again.
+                    int Selected = MacroListView.SelectedIndex;
                     MacroListView.ItemsSource = null;
                     MacroListView.ItemsSource = Macro.MacroList;
+                    MacroListView.SelectedIndex = Selected;
                     MacroListView.ScrollIntoView(Macro.MacroList[MacroListView.SelectedIndex]);
                     CalMacroLength();
 
@@ -473,7 +476,7 @@ namespace PritaTix.WindowControl.VENTUS
                 }
                 // The file name comes from the item's Content, and the name bytes go to offset 6
                 // with their byte count at 5.
-                File.WriteAllBytes(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content + ".mac", MacroData);
+                File.WriteAllBytes(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).ToolTip + ".mac", MacroData);
             }
             Mouse.OverrideCursor = Cursors.Arrow;
             // Setting DialogResult closes the window. It throws InvalidOperationException unless
@@ -491,7 +494,7 @@ namespace PritaTix.WindowControl.VENTUS
                 {
                     MacroData[i + 6] = Name[i];
                 }
-                File.WriteAllBytes(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content + ".mac", MacroData);
+                File.WriteAllBytes(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).ToolTip + ".mac", MacroData);
                 ApplyB.IsEnabled = false;
             }
             Mouse.OverrideCursor = Cursors.Arrow;
@@ -520,7 +523,7 @@ namespace PritaTix.WindowControl.VENTUS
                 // A name unchanged or changed only in case is the file just written: keep it.
                 if (!string.Equals(((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content.ToString(), FileName, StringComparison.OrdinalIgnoreCase))
                 {
-                    File.Delete(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).Content + ".mac");
+                    File.Delete(MacroFolder + ((ComboBoxItem)MacroList.Items[MacroList.SelectedIndex]).ToolTip + ".mac");
                 }
                 ListMacro();
                 for (int i = 0; i < MacroList.Items.Count; i++)
@@ -725,7 +728,7 @@ namespace PritaTix.WindowControl.VENTUS
                     MacTextBox.Text = MacroListItem.Content.ToString();
                     MacTextBox.ToolTip = MacroListItem.Content.ToString();
 
-                    MacroData = System.IO.File.ReadAllBytes(MacroFolder + MacroListItem.Content + ".mac");
+                    MacroData = System.IO.File.ReadAllBytes(MacroFolder + MacroListItem.ToolTip + ".mac");
                     Macro.Macrox pk = new Macro.Macrox();
 
                     // Byte 3 holds three bytes per step, so a value of 12 reads four steps from
@@ -846,7 +849,7 @@ namespace PritaTix.WindowControl.VENTUS
         }
         private void MoveDown_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            if (MacroListView.SelectedIndex != MacroListView.Items.Count - 1)
+            if (MacroListView.SelectedIndex > -1 && MacroListView.SelectedIndex != MacroListView.Items.Count - 1)
             {
                 int selectedindex = MacroListView.SelectedIndex;
                 // Inserting a copy two places down, then removing the original, moves the step one
@@ -1033,7 +1036,7 @@ namespace PritaTix.WindowControl.VENTUS
             else
             {
                 // Without DLock, only the selected step is removed.
-                if (Macro.MacroList.Count > MacroListView.SelectedIndex)
+                if (MacroListView.SelectedIndex > -1 && Macro.MacroList.Count > MacroListView.SelectedIndex)
                 {
                     Macro.MacroList.RemoveAt(MacroListView.SelectedIndex);
                     MacroListView.ItemsSource = null;
