@@ -703,7 +703,6 @@ namespace PritaTix.WindowControl.FBLACKV2
                                 // new byte keeps all but the two level bits of byte 0 and takes
                                 // the level in them, so 0x6B at level 2 gives 0x6A. Values other than
                                 // 0..3 leave byte 0 unchanged, but the rows are still refreshed.
-                                String sst = String.Format("{0:X2}", BProfileData[0]);
                                 switch (Convert.ToInt16(strData.Substring(5, 1), 16))
                                 {
                                     case 0:
@@ -711,24 +710,24 @@ namespace PritaTix.WindowControl.FBLACKV2
                                         // and the stored profile alike. A level change made on the
                                         // mouse therefore does not count as an edit for Apply or
                                         // OK.
-                                        BProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 0);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 0);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 0);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
                                         break;
                                     case 1:
-                                        BProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 1);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 1);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 1);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
                                         break;
                                     case 2:
-                                        BProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 2);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 2);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 2);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
                                         break;
                                     case 3:
-                                        BProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 3);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 3);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(sst, 16) & 0xFC) | 3);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
                                         break;
                                 }
                                 SwitchDPI();
@@ -1056,15 +1055,13 @@ namespace PritaTix.WindowControl.FBLACKV2
         {
             windowisactive = false;
             String linkstat = (LinkB2.Background as ImageBrush).ImageSource.ToString();
-            string sst = String.Format("{0:X2}", BProfileData[0]);
-            string SlowInt16String = sst.Substring(1, 1);
             if (((Grid)sender).Name == "D1")
             {
                 Panel.SetZIndex(D1, 1);
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = Convert.ToByte(BProfileData[0] & 0xFC);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
                 if (BProfileData[1] == BProfileData[6])
                 {
                     LinkB2.IsChecked = true;
@@ -1090,7 +1087,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D2, 1);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = Convert.ToByte((BProfileData[0] & 0xFC) | 1);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
                 if (BProfileData[2] == BProfileData[7])
                 {
                     LinkB2.IsChecked = true;
@@ -1116,7 +1113,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 1);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = Convert.ToByte((BProfileData[0] & 0xFC) | 2);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
                 if (BProfileData[3] == BProfileData[8])
                 {
                     LinkB2.IsChecked = true;
@@ -1142,7 +1139,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 1);
-                BProfileData[0] = Convert.ToByte((BProfileData[0] & 0xFC) | 3);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
                 if (BProfileData[4] == BProfileData[9])
                 {
                     LinkB2.IsChecked = true;

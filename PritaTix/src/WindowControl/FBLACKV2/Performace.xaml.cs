@@ -744,28 +744,27 @@ namespace PritaTix.WindowControl.FBLACKV2
                                 // copies of byte 0. This keeps OK and Apply from treating it as a
                                 // user edit and resending it. Only the two active-stage bits
                                 // change. For example, 0x61 with stage 2 reported becomes 0x62.
-                                string A = string.Format("{0:X2}", BProfileData[0]);
                                 switch (Convert.ToInt16(RawData.Substring(5, 1), 16))//DPI檔數
                                 {
                                     case 0:
-                                        BProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 0);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 0);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 0);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
                                         break;
                                     case 1:
-                                        BProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 1);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 1);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 1);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
                                         break;
                                     case 2:
-                                        BProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 2);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 2);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 2);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
                                         break;
                                     case 3:
-                                        BProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 3);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 3);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(A, 16) & 0xFC) | 3);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
                                         break;
                                 }
                                 //*********Dpi指示燈***********/
@@ -1112,7 +1111,6 @@ namespace PritaTix.WindowControl.FBLACKV2
 
             // Only the two active-stage bits are replaced with the stage index. For example,
             // 0x61 with D3 clicked becomes 0x62.
-            string BData = string.Format("{0:X2}", BProfileData[0]);
             if (((Grid)sender).Name == "D1")
             {
                 Panel.SetZIndex(D1, 1);
@@ -1120,7 +1118,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 0);
                 //Data送值//
-                BProfileData[0] = (byte)((Convert.ToByte(BData, 16) & 0xFC) | 0);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
                 if (BProfileData[1] == BProfileData[6])
                 {
                     //**取值并刷新**//
@@ -1154,7 +1152,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D4, 0);
 
                 //Data送值//
-                BProfileData[0] = (byte)((Convert.ToByte(BData, 16) & 0xFC) | 1);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
                 if (BProfileData[2] == BProfileData[7])
                 {
                     //**取值並刷新**//
@@ -1188,7 +1186,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D4, 0);
 
                 //Data送值//
-                BProfileData[0] = (byte)((Convert.ToByte(BData, 16) & 0xFC) | 2);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
                 if (BProfileData[3] == BProfileData[8])
                 {
                     //**取值並刷新**//
@@ -1222,7 +1220,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 Panel.SetZIndex(D4, 1);
 
                 //Data送值//
-                BProfileData[0] = (byte)((Convert.ToByte(BData, 16) & 0xFC) | 3);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
                 if (BProfileData[4] == BProfileData[9])
                 {
                     //**取值並刷新**//

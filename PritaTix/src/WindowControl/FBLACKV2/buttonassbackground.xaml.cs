@@ -853,7 +853,6 @@ namespace PritaTix.WindowControl.FBLACKV2
                             {
                                 if (HIDData.Substring(HIDData.Length - 4, 4) == "02A4") //切換設定檔
                                 {
-                                    string P4 = String.Format("{0:X2}", BProfileData[0]);
                                     // Only slots 0 to 3 are handled. If the reported slot is
                                     // already the active one (the two low bits of byte 0), bytes
                                     // slot + 1 and slot + 6 are restored from the baseline,
@@ -871,9 +870,9 @@ namespace PritaTix.WindowControl.FBLACKV2
                                             }
                                             else
                                             {
-                                                BProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 0);
-                                                BProfileRawData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 0);
-                                                EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 0);//目前設定
+                                                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
+                                                BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
+                                                EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0);//目前設定
                                             }
                                             break;
                                         case 1:
@@ -884,9 +883,9 @@ namespace PritaTix.WindowControl.FBLACKV2
                                             }
                                             else
                                             {
-                                                BProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 1);
-                                                BProfileRawData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 1);
-                                                EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 1);//目前設定
+                                                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
+                                                BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
+                                                EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 1);//目前設定
                                             }
                                             break;
                                         case 2:
@@ -897,9 +896,9 @@ namespace PritaTix.WindowControl.FBLACKV2
                                             }
                                             else
                                             {
-                                                BProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 2);
-                                                BProfileRawData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 2);
-                                                EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 2);//目前設定
+                                                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
+                                                BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
+                                                EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 2);//目前設定
                                             }
                                             break;
                                         case 3:
@@ -910,9 +909,9 @@ namespace PritaTix.WindowControl.FBLACKV2
                                             }
                                             else
                                             {
-                                                BProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 3);
-                                                BProfileRawData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 3);
-                                                EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(P4, 16) & 0xFC) | 3);//目前設定
+                                                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
+                                                BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
+                                                EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 3);//目前設定
                                             }
                                             break;
                                     }

@@ -875,7 +875,6 @@ namespace PritaTix.WindowControl.VENTUS
 						}
 						if (text3.Substring(text3.Length - 4, 4) == "02A4")
 						{
-							string text4 = $"{BProfileData[0]:X2}";
 							switch (Convert.ToInt16(text3.Substring(5, 1), 16))
 							{
 							case 0:
@@ -886,9 +885,9 @@ namespace PritaTix.WindowControl.VENTUS
 								}
 								else
 								{
-									BProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 0);
-									BProfileRawData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 0);
-									EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 0);
+									BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
+									BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
+									EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
 								}
 								break;
 							case 1:
@@ -899,9 +898,9 @@ namespace PritaTix.WindowControl.VENTUS
 								}
 								else
 								{
-									BProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 1);
-									BProfileRawData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 1);
-									EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 1);
+									BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
+									BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
+									EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
 								}
 								break;
 							case 2:
@@ -912,9 +911,9 @@ namespace PritaTix.WindowControl.VENTUS
 								}
 								else
 								{
-									BProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 2);
-									BProfileRawData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 2);
-									EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 2);
+									BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
+									BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
+									EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
 								}
 								break;
 							case 3:
@@ -925,9 +924,9 @@ namespace PritaTix.WindowControl.VENTUS
 								}
 								else
 								{
-									BProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 3);
-									BProfileRawData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 3);
-									EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(text4, 16) & 0xFC) | 3);
+									BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
+									BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
+									EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
 								}
 								break;
 							}

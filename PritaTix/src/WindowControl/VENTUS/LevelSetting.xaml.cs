@@ -676,7 +676,6 @@ namespace PritaTix.WindowControl.VENTUS
                         {
                             if (Data.Substring(Data.Length - 4, 4) == "02A4")
                             {
-                                string DPI = string.Format("{0:X2}", BProfileData[0]);
                                 // Keeps all but the two level bits of byte 0 and puts the reported
                                 // level in them, e.g. 0x41 with level 3 becomes 0x43.
                                 // BProfileRawData and the shared ProfileData get the same value,
@@ -685,24 +684,24 @@ namespace PritaTix.WindowControl.VENTUS
                                 switch (Convert.ToInt16(Data.Substring(5, 1), 16))
                                 {
                                     case 0x00:
-                                        BProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x00);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x00);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x00);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0x00);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 0x00);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0x00);
                                         break;
                                     case 0x01:
-                                        BProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x01);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x01);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x01);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0x01);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 0x01);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0x01);
                                         break;
                                     case 0x02:
-                                        BProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x02);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x02);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x02);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0x02);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 0x02);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0x02);
                                         break;
                                     case 0x03:
-                                        BProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x03);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x03);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(DPI, 16) & 0xFC) | 0x03);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0x03);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 0x03);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0x03);
                                         break;
                                 }
                                 this.SwitchDPI();
@@ -1002,7 +1001,6 @@ namespace PritaTix.WindowControl.VENTUS
         {
             windowisactive = false;
             string P = (LinkB2.Background as ImageBrush).ImageSource.ToString();
-            string DPIBinary = string.Format("{0:X2}", BProfileData[0]);
             if (((Grid)sender).Name == "D1")
             {
                 Panel.SetZIndex(D1, 1);
@@ -1011,7 +1009,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D4, 0);
                 // Keeps all but the two level bits of byte 0 and sets them to the level. 0x43
                 // becomes 0x40 for D1, or 0x41 if D2 is clicked.
-                BProfileData[0] = (byte)((Convert.ToByte(DPIBinary, 16) & 0xFC) | 0x00);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0x00);
                 if (BProfileData[1] == BProfileData[6])
                 {
                     LinkB2.IsChecked = true;
@@ -1037,7 +1035,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 1);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = (byte)((Convert.ToByte(DPIBinary, 16) & 0xFC) | 0x01);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0x01);
                 if (BProfileData[2] == BProfileData[7])
                 {
                     LinkB2.IsChecked = true;
@@ -1063,7 +1061,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 1);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = (byte)((Convert.ToByte(DPIBinary, 16) & 0xFC) | 0x02);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0x02);
                 if (BProfileData[3] == BProfileData[8])
                 {
                     LinkB2.IsChecked = true;
@@ -1089,7 +1087,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 1);
-                BProfileData[0] = (byte)((Convert.ToByte(DPIBinary, 16) & 0xFC) | 0x03);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0x03);
                 if (BProfileData[4] == BProfileData[9])
                 {
                     LinkB2.IsChecked = true;

@@ -746,33 +746,32 @@ namespace PritaTix.WindowControl.VENTUS
                                 // working copy, the Apply snapshot and the stored profile alike.
                                 // That way Apply, OK and Cancel all see it as unchanged and do not
                                 // send it again.
-                                String Q = string.Format("{0:X2}", BProfileData[0]);
                                 switch (Convert.ToInt16(St.Substring(5, 1), 16))
                                 {
                                     case 0:
                                         // All but the two stage bits of byte 0 are kept, and
                                         // those take the stage index.
-                                        BProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 0);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 0);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 0);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
                                         break;
 
                                     case 1:
-                                        BProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 1);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 1);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 1);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
                                         break;
 
                                     case 2:
-                                        BProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 2);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 2);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 2);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
                                         break;
 
                                     case 3:
-                                        BProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 3);
-                                        BProfileRawData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 3);
-                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((Convert.ToByte(Q, 16) & 0xFC) | 3);
+                                        BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
+                                        BProfileRawData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
+                                        EEPROM.EEPROMAddress.ProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
                                         break;
                                 }
                                 // SwitchDPI re-reads byte 0 to move the highlight and the sliders.
@@ -1086,8 +1085,6 @@ namespace PritaTix.WindowControl.VENTUS
             windowisactive = false;
             Brush Link = LinkB2.Background;
             string s = ((ImageBrush)Link).ImageSource.ToString();
-            String o3 = string.Format("{0:X2}", BProfileData[0]);
-            String o = o3.Substring(1, 1);
             if (((Grid)sender).Name == "D1")
             {
                 Panel.SetZIndex(D1, 1);
@@ -1095,7 +1092,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 0);
                 // Keeps all but the two stage bits, and those become the stage index.
-                BProfileData[0] = (byte)((Convert.ToByte(o3, 16) & 0xFC) | 0);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 0);
                 if (BProfileData[1] == BProfileData[6])
                 {
                     LinkB2.IsChecked = true;
@@ -1121,7 +1118,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 1);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = (byte)((Convert.ToByte(o3, 16) & 0xFC) | 1);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 1);
                 if (BProfileData[2] == BProfileData[7])
                 {
                     LinkB2.IsChecked = true;
@@ -1147,7 +1144,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 1);
                 Panel.SetZIndex(D4, 0);
-                BProfileData[0] = (byte)((Convert.ToByte(o3, 16) & 0xFC) | 2);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 2);
                 if (BProfileData[3] == BProfileData[8])
                 {
                     LinkB2.IsChecked = true;
@@ -1173,7 +1170,7 @@ namespace PritaTix.WindowControl.VENTUS
                 Panel.SetZIndex(D2, 0);
                 Panel.SetZIndex(D3, 0);
                 Panel.SetZIndex(D4, 1);
-                BProfileData[0] = (byte)((Convert.ToByte(o3, 16) & 0xFC) | 3);
+                BProfileData[0] = (byte)((BProfileData[0] & 0xFC) | 3);
                 if (BProfileData[4] == BProfileData[9])
                 {
                     LinkB2.IsChecked = true;
