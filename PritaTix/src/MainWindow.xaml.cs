@@ -872,7 +872,7 @@ namespace PritaTix
             MainPage.NativeMethods.SetWindowLong(handle, -20, (uint)0x00000080);
             // The scale factor is read here. Menu items built from now on use it, while those
             // built in SetWinFormControl keep their earlier sizes.
-            m = MainPage.SclaeForm.Scale();
+            m = MainPage.ScaleForm.Scale();
             Regkey = Registry.CurrentUser;
             try
             {

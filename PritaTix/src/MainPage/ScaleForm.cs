@@ -3,7 +3,7 @@ using System.Windows.Media;
 
 namespace MainPage
 {
-    static class SclaeForm
+    static class ScaleForm
     {
         /// <summary>
         /// The screen's device transform: M11 and M22 are the horizontal and vertical DPI scale.
