@@ -74,24 +74,24 @@ namespace PritaTix.WindowControl.FBLACKV2
         /// </summary>
         private void SwitchDPI()
         {
-            int Rafirx;
+            int Padding;
             // Convert.ToString(x, 2) drops leading zeros, so the string is padded to eight digits
             // to keep the Substring positions fixed. 0x21 gives "100001", which becomes
             // "00100001".
-            String sRafirx = Convert.ToString(BProfileData[0], 2);
-            if (sRafirx.Length < 8)
+            String Binary = Convert.ToString(BProfileData[0], 2);
+            if (Binary.Length < 8)
             {
-                Rafirx = 0;
-                while (sRafirx.Length < 8)
+                Padding = 0;
+                while (Binary.Length < 8)
                 {
-                    sRafirx = "0" + sRafirx;
-                    Rafirx++;
+                    Binary = "0" + Binary;
+                    Padding++;
                 }
 
             }
 
             String DLevel;
-            DLevel = sRafirx.Substring(6, 2);
+            DLevel = Binary.Substring(6, 2);
             switch (Convert.ToInt32(DLevel, 2))
             {
                 case 0:
@@ -122,22 +122,22 @@ namespace PritaTix.WindowControl.FBLACKV2
                     Panel.SetZIndex(D4, 1);
                     break;
             }
-            int Ravio;
-            String sRavio = Convert.ToString(BProfileData[0], 2);
-            if (sRavio.Length < 8)
+            int CountPadding;
+            String CountBinary = Convert.ToString(BProfileData[0], 2);
+            if (CountBinary.Length < 8)
             {
-                Ravio = 0;
-                while (sRavio.Length < 8)
+                CountPadding = 0;
+                while (CountBinary.Length < 8)
                 {
-                    sRavio = "0" + sRavio;
-                    Ravio++;
+                    CountBinary = "0" + CountBinary;
+                    CountPadding++;
                 }
 
             }
             // A count of 0 or above 4 leaves the combo box as it was. Changing SelectedIndex
             // raises DLEVELS_SelectionChanged, which rebuilds byte 0 and enables Apply; an
             // unchanged index raises nothing.
-            switch (Convert.ToInt32(sRavio.Substring(0, 3), 2))
+            switch (Convert.ToInt32(CountBinary.Substring(0, 3), 2))
             {
                 case 1:
                     DLEVELS.SelectedIndex = 0;
@@ -173,19 +173,19 @@ namespace PritaTix.WindowControl.FBLACKV2
             SwitchDPI();
             String DLevel;
             Int16 Level;
-            int Rafirx;
-            String sRafirx = Convert.ToString(BProfileData[0], 2);
-            if (sRafirx.Length < 8)
+            int Padding;
+            String Binary = Convert.ToString(BProfileData[0], 2);
+            if (Binary.Length < 8)
             {
-                Rafirx = 0;
-                while (sRafirx.Length < 8)
+                Padding = 0;
+                while (Binary.Length < 8)
                 {
-                    sRafirx = "0" + sRafirx;
-                    Rafirx++;
+                    Binary = "0" + Binary;
+                    Padding++;
                 }
 
             }
-            DLevel = sRafirx.Substring(3, 2);
+            DLevel = Binary.Substring(3, 2);
             Level = Convert.ToInt16(DLevel, 2);
             // Codes 00, 01, 10 and 11 map to 1000, 500, 250 and 125. Checking a radio button
             // raises P125_Checked, which writes the same code back and enables Apply.
@@ -943,29 +943,29 @@ namespace PritaTix.WindowControl.FBLACKV2
         /// </summary>
         private void DLEVELS_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            String rafixstring;
+            String Binary;
             String Level;
-            rafixstring = Convert.ToString(BProfileData[0], 2);
-            if (rafixstring.Length < 8)
+            Binary = Convert.ToString(BProfileData[0], 2);
+            if (Binary.Length < 8)
             {
                 int i = 0;
-                while (rafixstring.Length < 8)
+                while (Binary.Length < 8)
                 {
-                    rafixstring = "0" + rafixstring;
+                    Binary = "0" + Binary;
                     i++;
                 }
             }
-            Level = rafixstring.Substring(6, 2);
+            Level = Binary.Substring(6, 2);
             switch (DLEVELS.SelectedIndex)
             {
                 case 0:
-                    rafixstring = "001" + rafixstring.Substring(3, 3) + "00";
+                    Binary = "001" + Binary.Substring(3, 3) + "00";
                     Level = "00";
                     Panel.SetZIndex(D1, 1);
                     Panel.SetZIndex(D2, 0);
                     Panel.SetZIndex(D3, 0);
                     Panel.SetZIndex(D4, 0);
-                    BProfileData[0] = Convert.ToByte(rafixstring, 2);
+                    BProfileData[0] = Convert.ToByte(Binary, 2);
                     D1.Visibility = System.Windows.Visibility.Visible;
                     D2.Visibility = System.Windows.Visibility.Hidden;
                     D3.Visibility = System.Windows.Visibility.Hidden;
@@ -974,7 +974,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 case 1:
                     if (Convert.ToInt32(Level, 2) > 1)
                     {
-                        rafixstring = "010" + rafixstring.Substring(3, 3) + "01";
+                        Binary = "010" + Binary.Substring(3, 3) + "01";
                         Level = "01";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 1);
@@ -983,9 +983,9 @@ namespace PritaTix.WindowControl.FBLACKV2
                     }
                     else
                     {
-                        rafixstring = "010" + rafixstring.Substring(3, 3) + Level;
+                        Binary = "010" + Binary.Substring(3, 3) + Level;
                     }
-                    BProfileData[0] = Convert.ToByte(rafixstring, 2);
+                    BProfileData[0] = Convert.ToByte(Binary, 2);
                     D1.Visibility = System.Windows.Visibility.Visible;
                     D2.Visibility = System.Windows.Visibility.Visible;
                     D3.Visibility = System.Windows.Visibility.Hidden;
@@ -994,7 +994,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 case 2:
                     if (Convert.ToInt32(Level, 2) > 2)
                     {
-                        rafixstring = "011" + rafixstring.Substring(3, 3) + "10";
+                        Binary = "011" + Binary.Substring(3, 3) + "10";
                         Level = "10";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 0);
@@ -1003,9 +1003,9 @@ namespace PritaTix.WindowControl.FBLACKV2
                     }
                     else
                     {
-                        rafixstring = "011" + rafixstring.Substring(3, 3) + Level;
+                        Binary = "011" + Binary.Substring(3, 3) + Level;
                     }
-                    BProfileData[0] = Convert.ToByte(rafixstring, 2);
+                    BProfileData[0] = Convert.ToByte(Binary, 2);
                     D1.Visibility = System.Windows.Visibility.Visible;
                     D2.Visibility = System.Windows.Visibility.Visible;
                     D3.Visibility = System.Windows.Visibility.Visible;
@@ -1014,7 +1014,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 case 3:
                     if (Convert.ToInt32(Level, 2) > 3)
                     {
-                        rafixstring = "100" + rafixstring.Substring(3, 3) + "11";
+                        Binary = "100" + Binary.Substring(3, 3) + "11";
                         Level = "11";
                         Panel.SetZIndex(D1, 0);
                         Panel.SetZIndex(D2, 0);
@@ -1023,9 +1023,9 @@ namespace PritaTix.WindowControl.FBLACKV2
                     }
                     else
                     {
-                        rafixstring = "100" + rafixstring.Substring(3, 3) + Level;
+                        Binary = "100" + Binary.Substring(3, 3) + Level;
                     }
-                    BProfileData[0] = Convert.ToByte(rafixstring, 2);
+                    BProfileData[0] = Convert.ToByte(Binary, 2);
                     D1.Visibility = System.Windows.Visibility.Visible;
                     D2.Visibility = System.Windows.Visibility.Visible;
                     D3.Visibility = System.Windows.Visibility.Visible;
@@ -1275,32 +1275,32 @@ namespace PritaTix.WindowControl.FBLACKV2
         /// </summary>
         private void P125_Checked(object sender, RoutedEventArgs e)
         {
-            String RAFIXstring;
-            RAFIXstring = Convert.ToString(BProfileData[0], 2);
-            if (RAFIXstring.Length < 8)
+            String Binary;
+            Binary = Convert.ToString(BProfileData[0], 2);
+            if (Binary.Length < 8)
             {
                 int i = 0;
-                while (RAFIXstring.Length < 8)
+                while (Binary.Length < 8)
                 {
-                    RAFIXstring = "0" + RAFIXstring;
+                    Binary = "0" + Binary;
                     i++;
                 }
             }
             if (((RadioButton)sender).Name == "P125")
             {
-                BProfileData[0] = Convert.ToByte(RAFIXstring.Substring(0, 3) + "11" + RAFIXstring.Substring(5, 3), 2);
+                BProfileData[0] = Convert.ToByte(Binary.Substring(0, 3) + "11" + Binary.Substring(5, 3), 2);
             }
             else if (((RadioButton)sender).Name == "P250")
             {
-                BProfileData[0] = Convert.ToByte(RAFIXstring.Substring(0, 3) + "10" + RAFIXstring.Substring(5, 3), 2);
+                BProfileData[0] = Convert.ToByte(Binary.Substring(0, 3) + "10" + Binary.Substring(5, 3), 2);
             }
             else if (((RadioButton)sender).Name == "P500")
             {
-                BProfileData[0] = Convert.ToByte(RAFIXstring.Substring(0, 3) + "01" + RAFIXstring.Substring(5, 3), 2);
+                BProfileData[0] = Convert.ToByte(Binary.Substring(0, 3) + "01" + Binary.Substring(5, 3), 2);
             }
             else if (((RadioButton)sender).Name == "P1000")
             {
-                BProfileData[0] = Convert.ToByte(RAFIXstring.Substring(0, 3) + "00" + RAFIXstring.Substring(5, 3), 2);
+                BProfileData[0] = Convert.ToByte(Binary.Substring(0, 3) + "00" + Binary.Substring(5, 3), 2);
             }
             ApplyB.IsEnabled = true;
         }
