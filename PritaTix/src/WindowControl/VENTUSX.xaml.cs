@@ -2832,11 +2832,11 @@ namespace PritaTix.WindowControl
         /// to 99, then stops without a file. filecount is a field and keeps its value between
         /// calls; a successful "01" resets it to 1.
         /// </summary>
-        private void NewFile(string FileExtension, byte[] File, string FileFloder, string FileName, string FileCount)
+        private void NewFile(string FileExtension, byte[] File, string FileFolder, string FileName, string FileCount)
         {
             try
             {
-                FileStream obj = new FileStream(FileFloder + @"\" + FileName + FileCount + FileExtension, FileMode.CreateNew);
+                FileStream obj = new FileStream(FileFolder + @"\" + FileName + FileCount + FileExtension, FileMode.CreateNew);
                 if (FileCount == "01")
                 {
                     filecount = 1;
@@ -2875,14 +2875,14 @@ namespace PritaTix.WindowControl
             {
                 if (FileCount == "")
                 {
-                    NewFile(FileExtension, File, FileFloder, FileName, (String.Format("{0:00}", filecount)));
+                    NewFile(FileExtension, File, FileFolder, FileName, (String.Format("{0:00}", filecount)));
                 }
                 else
                 {
                     filecount = Convert.ToInt16(filecount) + 1;
                     if (filecount < 100)
                     {
-                        NewFile(FileExtension, File, FileFloder, FileName, (String.Format("{0:00}", filecount)));
+                        NewFile(FileExtension, File, FileFolder, FileName, (String.Format("{0:00}", filecount)));
                     }
                 }
             }

@@ -2577,11 +2577,11 @@ namespace PritaTix.WindowControl.FBLACKV2
             ProfileList.SelectedIndex = 0;
         }
         private int filecount = 1;
-        private void NewFile(string FileExtension, byte[] File, string FileFloder, string FileName, string FileCount)
+        private void NewFile(string FileExtension, byte[] File, string FileFolder, string FileName, string FileCount)
         {
             try
             {
-                System.IO.FileStream FileStream = new System.IO.FileStream(FileFloder + "\\" + FileName + FileCount + FileExtension, System.IO.FileMode.CreateNew);
+                System.IO.FileStream FileStream = new System.IO.FileStream(FileFolder + "\\" + FileName + FileCount + FileExtension, System.IO.FileMode.CreateNew);
                 if (FileCount == "01")
                 {
                     filecount = 1;
@@ -2613,14 +2613,14 @@ namespace PritaTix.WindowControl.FBLACKV2
             {
                 if (FileCount == "")
                 {
-                    NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
+                    NewFile(FileExtension, File, FileFolder, FileName, string.Format("{0:00}", filecount));
                 }
                 else
                 {
                     filecount++;
                     if (filecount < 100)
                     {
-                        NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
+                        NewFile(FileExtension, File, FileFolder, FileName, string.Format("{0:00}", filecount));
                     }
                 }
             }

@@ -178,13 +178,13 @@ namespace PritaTix.WindowControl.FBLACKV2
                 ShowPopWindow(MainPage.Language.Text101, MainPage.Language.Text102);
             }
         }
-        private string NewFile(string FileExtension, byte[] File, string FileFloder, string FileName, string FileCount)
+        private string NewFile(string FileExtension, byte[] File, string FileFolder, string FileName, string FileCount)
         {
             try
             {
                 // FileMode.CreateNew throws IOException if the file exists, which drives the retry
                 // below.
-                var FS = new FileStream(FileFloder + "\\" + FileName + FileCount + FileExtension, FileMode.CreateNew);
+                var FS = new FileStream(FileFolder + "\\" + FileName + FileCount + FileExtension, FileMode.CreateNew);
                 if (FileCount == "01")
                 {
                     filecount = 1;
@@ -224,14 +224,14 @@ namespace PritaTix.WindowControl.FBLACKV2
                 // extension.
                 if (FileCount == "")
                 {
-                    return NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
+                    return NewFile(FileExtension, File, FileFolder, FileName, string.Format("{0:00}", filecount));
                 }
                 else
                 {
                     filecount++;
                     if (filecount < 100)
                     {
-                        return NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
+                        return NewFile(FileExtension, File, FileFolder, FileName, string.Format("{0:00}", filecount));
                     }
                 }
                 return FileName + FileCount;

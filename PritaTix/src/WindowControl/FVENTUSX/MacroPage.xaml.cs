@@ -152,13 +152,13 @@ namespace PritaTix.WindowControl.FVENTUSX
         }
         #endregion
         #region 新增檔案
-        private string NewFile(string FileExtension, byte[] File, string FileFloder, string FileName, string FileCount)
+        private string NewFile(string FileExtension, byte[] File, string FileFolder, string FileName, string FileCount)
         {
             try
             {
                 // CreateNew fails with IOException when the name already exists. The catch then
                 // retries with a two-digit suffix.
-                System.IO.FileStream fs = new System.IO.FileStream(FileFloder + "\\" + FileName + FileCount + FileExtension, System.IO.FileMode.CreateNew);
+                System.IO.FileStream fs = new System.IO.FileStream(FileFolder + "\\" + FileName + FileCount + FileExtension, System.IO.FileMode.CreateNew);
                 // A successful create with "01" resets the shared counter, so the next search
                 // starts from 01 again.
                 if (FileCount == "01") { filecount = 1; }//IO成功，重設計數器
@@ -187,12 +187,12 @@ namespace PritaTix.WindowControl.FVENTUSX
                 {
                     // The first clash on a bare name moves to the numbered names. After that each
                     // clash tries the next number, up to 99.
-                    return NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
+                    return NewFile(FileExtension, File, FileFolder, FileName, string.Format("{0:00}", filecount));
                 }
                 else
                 {
                     filecount++;
-                    if (filecount < 100) { return NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount)); }
+                    if (filecount < 100) { return NewFile(FileExtension, File, FileFolder, FileName, string.Format("{0:00}", filecount)); }
                 }
                 return (FileName + FileCount);//IO異常先作罷
             }

@@ -175,14 +175,14 @@ namespace PritaTix.WindowControl.VENTUS
         }
 
         #region SaveFile
-        string NewFile(string FileExtension, byte[] File, string FileFloder, string FileName, string FileCount)
+        string NewFile(string FileExtension, byte[] File, string FileFolder, string FileName, string FileCount)
         {
             try
             {
 
                 // CreateNew throws IOException when the name already exists. The catch then
                 // retries with a two-digit suffix.
-                FileStream fs = new FileStream(FileFloder + "\\" + FileName + FileCount + FileExtension, FileMode.CreateNew);
+                FileStream fs = new FileStream(FileFolder + "\\" + FileName + FileCount + FileExtension, FileMode.CreateNew);
                 // filecount persists between calls and returns to 1 only when the "01" name could
                 // be created.
                 if (FileCount == "01")
@@ -222,14 +222,14 @@ namespace PritaTix.WindowControl.VENTUS
                 // file is made.
                 if (FileCount == "")
                 {
-                    return NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
+                    return NewFile(FileExtension, File, FileFolder, FileName, string.Format("{0:00}", filecount));
                 }
                 else
                 {
                     filecount += 1;
                     if (filecount < 100)
                     {
-                        return NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
+                        return NewFile(FileExtension, File, FileFolder, FileName, string.Format("{0:00}", filecount));
                     }
                 }
                 return FileName + FileCount;

@@ -2488,14 +2488,14 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
         /// copies. The last argument is the suffix tried first: "" for the plain name, or "01" to
         /// start numbering.
         /// </summary>
-        private void NewFile(string FileExtension, byte[] File, string FileFloder, string FileName, string FileCount)
+        private void NewFile(string FileExtension, byte[] File, string FileFolder, string FileName, string FileCount)
         {
             try
             {
                 // FileMode.CreateNew throws IOException when the name is taken, and the catch
                 // retries with a two-digit suffix. Example, with filecount at 1: if Profile#01.pf
                 // is taken, Profile#02.pf is tried next.
-                System.IO.FileStream GetMFileStream = new FileStream(FileFloder + "\\" + FileName + FileCount + FileExtension, FileMode.CreateNew);
+                System.IO.FileStream GetMFileStream = new FileStream(FileFolder + "\\" + FileName + FileCount + FileExtension, FileMode.CreateNew);
                 if (FileCount == "01")
                 {
                     // filecount is kept across calls. It is reset to 1 only when the "01" name was
@@ -2532,7 +2532,7 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
             {
                 if (FileCount == "")
                 {
-                    NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
+                    NewFile(FileExtension, File, FileFolder, FileName, string.Format("{0:00}", filecount));
                 }
                 else
                 {
@@ -2541,7 +2541,7 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                     // creating a file and without any message.
                     if (filecount < 100)
                     {
-                        NewFile(FileExtension, File, FileFloder, FileName, string.Format("{0:00}", filecount));
+                        NewFile(FileExtension, File, FileFolder, FileName, string.Format("{0:00}", filecount));
                     }
                 }
             }
