@@ -701,8 +701,9 @@ namespace PritaTix.WindowControl.FBLACKV2
                             {
                                 // The level number comes from hex digit 5 of the report text. The
                                 // new byte keeps all but the two level bits of byte 0 and takes
-                                // the level in them, so 0x6B at level 2 gives 0x6A. Values other than
-                                // 0..3 leave byte 0 unchanged, but the rows are still refreshed.
+                                // the level in them, so 0x6B at level 2 gives 0x6A. Values other
+                                // than 0..3 leave byte 0 unchanged, but the rows are still
+                                // refreshed.
                                 switch (Convert.ToInt16(strData.Substring(5, 1), 16))
                                 {
                                     case 0:
@@ -1048,8 +1049,8 @@ namespace PritaTix.WindowControl.FBLACKV2
 
         /// <summary>
         /// Selects the row given as sender. That row gets ZIndex 1, and the last two binary digits
-        /// of byte 0 become the row number: 0x63 clicked on D1 gives 0x60. The sliders are then loaded from
-        /// that level's bytes with the same LinkB2 toggle used in UpdateDPIUIValue.
+        /// of byte 0 become the row number: 0x63 clicked on D1 gives 0x60. The sliders are then
+        /// loaded from that level's bytes with the same LinkB2 toggle used in UpdateDPIUIValue.
         /// </summary>
         private void D1_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {

@@ -677,9 +677,9 @@ namespace PritaTix.WindowControl.FVENTUSX
             e.Handled = true;
         }
         /// <summary>
-        /// Cancel restores every byte from index 4 on where the working or last-applied copy differs
-        /// from the stored profile and sends it to the mouse, undoing previewed changes. Bytes 0 to 3 are never compared or
-        /// sent. Byte i goes out with offset i - 4.
+        /// Cancel restores every byte from index 4 on where the working or last-applied copy
+        /// differs from the stored profile and sends it to the mouse, undoing previewed changes.
+        /// Bytes 0 to 3 are never compared or sent. Byte i goes out with offset i - 4.
         /// </summary>
         private void CancelB_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {

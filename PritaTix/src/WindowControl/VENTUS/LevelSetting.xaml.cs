@@ -880,8 +880,8 @@ namespace PritaTix.WindowControl.VENTUS
 
 
         /// <summary>
-        /// Rebuilds byte 0 for the new level count. The top digits become the count, the three digits
-        /// in the middle are kept, and the level digits are kept unless they must move to a
+        /// Rebuilds byte 0 for the new level count. The top digits become the count, the three
+        /// digits in the middle are kept, and the level digits are kept unless they must move to a
         /// remaining level. It also hides the rows beyond the count.
         /// </summary>
         private void DLEVELS_SelectionChanged(object sender, SelectionChangedEventArgs e)
