@@ -2864,11 +2864,11 @@ namespace PritaTix.WindowControl.FBLACKV2
             {
                 ComboBoxItem item = new ComboBoxItem();
                 item = (ComboBoxItem)MAssign.Items[MAssign.SelectedIndex];
-                // The file is found again from Content plus ".mac" under MacroFolder. The whole
-                // file replaces MacroData. WriteMacro reads up to index 291, so the file must hold
-                // at least 292 bytes, and each per-profile macro array must be at least as long as
-                // the file.
-                this.MacroData = System.IO.File.ReadAllBytes(MacroFolder + item.Content + ".mac");
+                // The file is found again from ToolTip, the full name, plus ".mac" under
+                // MacroFolder. The whole file replaces MacroData. WriteMacro reads up to index 291,
+                // so the file must hold at least 292 bytes, and each per-profile macro array must
+                // be at least as long as the file.
+                this.MacroData = System.IO.File.ReadAllBytes(MacroFolder + item.ToolTip + ".mac");
                 MRepeat.IsEnabled = true;
                 // Loading a file overwrites MacroData[0] and MacroData[1], where the repeat mode
                 // and count live, so the repeat choice is cleared. Index -1 disables Apply and OK

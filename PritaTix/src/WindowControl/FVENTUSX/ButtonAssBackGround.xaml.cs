@@ -2425,10 +2425,10 @@ namespace PritaTix.WindowControl.FVENTUSX
         {
             if (MAssign.SelectedIndex > -1)
             {
-                // The path is rebuilt from Content, the SmallerString form, not from ToolTip. The
-                // whole file replaces MacroData, so the file length decides what OK and Apply
-                // read. Bytes 0 and 1 are then set by the repeat choice.
-                MacroData = File.ReadAllBytes(MacroFolder + ((ComboBoxItem)MAssign.Items[MAssign.SelectedIndex]).Content + ".mac");
+                // The path is rebuilt from ToolTip, the full relative name, not from the shortened
+                // Content. The whole file replaces MacroData, so the file length decides what OK
+                // and Apply read. Bytes 0 and 1 are then set by the repeat choice.
+                MacroData = File.ReadAllBytes(MacroFolder + ((ComboBoxItem)MAssign.Items[MAssign.SelectedIndex]).ToolTip + ".mac");
                 MRepeat.IsEnabled = true;
                 // Clearing the repeat mode runs MRepeat_SelectionChanged with -1, which disables
                 // Apply and OK until a mode is chosen for the new macro.

@@ -4566,7 +4566,7 @@ namespace PritaTix.WindowControl.VENTUS
 		{
 			if (MAssign.SelectedIndex > -1)
 			{
-				MacroData = File.ReadAllBytes(MacroFolder + ((ComboBoxItem)MAssign.Items[MAssign.SelectedIndex]).Content + ".mac");
+				MacroData = File.ReadAllBytes(MacroFolder + ((ComboBoxItem)MAssign.Items[MAssign.SelectedIndex]).ToolTip + ".mac");
 				MRepeat.IsEnabled = true;
 				MRepeat.SelectedIndex = -1;
 			}
