@@ -838,6 +838,7 @@ namespace PritaTix.WindowControl
                         {
                             EEPROM.EEPROMAddress.ProfileName[i] = EEPROM.EEPROMAddress.Profile1Name[i];
                         }
+                        EEPROM.EEPROMAddress.PL = EEPROM.EEPROMAddress.P1L;
 
                         ProTextBox.Text = Encoding.Unicode.GetString(EEPROM.EEPROMAddress.Profile1Name).Remove((EEPROM.EEPROMAddress.P1L) / 2);
                     }
@@ -873,6 +874,7 @@ namespace PritaTix.WindowControl
                         {
                             EEPROM.EEPROMAddress.ProfileName[i] = EEPROM.EEPROMAddress.Profile2Name[i];
                         }
+                        EEPROM.EEPROMAddress.PL = EEPROM.EEPROMAddress.P2L;
 
                         ProTextBox.Text = Encoding.Unicode.GetString(EEPROM.EEPROMAddress.Profile2Name).Remove((EEPROM.EEPROMAddress.P2L) / 2);
                     }
@@ -908,6 +910,7 @@ namespace PritaTix.WindowControl
                         {
                             EEPROM.EEPROMAddress.ProfileName[i] = EEPROM.EEPROMAddress.Profile3Name[i];
                         }
+                        EEPROM.EEPROMAddress.PL = EEPROM.EEPROMAddress.P3L;
 
                         ProTextBox.Text = Encoding.Unicode.GetString(EEPROM.EEPROMAddress.Profile3Name).Remove((EEPROM.EEPROMAddress.P3L) / 2);
                     }
@@ -943,6 +946,7 @@ namespace PritaTix.WindowControl
                         {
                             EEPROM.EEPROMAddress.ProfileName[i] = EEPROM.EEPROMAddress.Profile4Name[i];
                         }
+                        EEPROM.EEPROMAddress.PL = EEPROM.EEPROMAddress.P4L;
 
                         ProTextBox.Text = Encoding.Unicode.GetString(EEPROM.EEPROMAddress.Profile4Name).Remove((EEPROM.EEPROMAddress.P4L) / 2);
                     }
@@ -978,6 +982,7 @@ namespace PritaTix.WindowControl
                         {
                             EEPROM.EEPROMAddress.ProfileName[i] = EEPROM.EEPROMAddress.Profile5Name[i];
                         }
+                        EEPROM.EEPROMAddress.PL = EEPROM.EEPROMAddress.P5L;
 
                         ProTextBox.Text = Encoding.Unicode.GetString(EEPROM.EEPROMAddress.Profile5Name).Remove((EEPROM.EEPROMAddress.P5L) / 2);
                     }

@@ -730,6 +730,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                         {
                             EEPROM.EEPROMAddress.ProfileName[i] = EEPROM.EEPROMAddress.Profile1Name[i];
                         }
+                        EEPROM.EEPROMAddress.PL = EEPROM.EEPROMAddress.P1L;
                     }
                     break;
                 case 1:
@@ -774,6 +775,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                         {
                             EEPROM.EEPROMAddress.ProfileName[i] = EEPROM.EEPROMAddress.Profile2Name[i];
                         }
+                        EEPROM.EEPROMAddress.PL = EEPROM.EEPROMAddress.P2L;
                     }
                     break;
                 case 2:
@@ -818,6 +820,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                         {
                             EEPROM.EEPROMAddress.ProfileName[i] = EEPROM.EEPROMAddress.Profile3Name[i];
                         }
+                        EEPROM.EEPROMAddress.PL = EEPROM.EEPROMAddress.P3L;
                     }
                     break;
                 case 3:
@@ -862,6 +865,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                         {
                             EEPROM.EEPROMAddress.ProfileName[i] = EEPROM.EEPROMAddress.Profile4Name[i];
                         }
+                        EEPROM.EEPROMAddress.PL = EEPROM.EEPROMAddress.P4L;
                     }
                     break;
                 case 4:
@@ -906,6 +910,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                         {
                             EEPROM.EEPROMAddress.ProfileName[i] = EEPROM.EEPROMAddress.Profile5Name[i];
                         }
+                        EEPROM.EEPROMAddress.PL = EEPROM.EEPROMAddress.P5L;
                     }
                     break;
             }

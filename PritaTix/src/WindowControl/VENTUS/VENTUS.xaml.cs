@@ -741,6 +741,7 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                         {
                             EEPROMAddress.ProfileName[i] = EEPROMAddress.Profile1Name[i];
                         }
+                        EEPROMAddress.PL = EEPROMAddress.P1L;
                     }
                     break;
                 case 1:
@@ -783,6 +784,7 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                         {
                             EEPROMAddress.ProfileName[i] = EEPROMAddress.Profile2Name[i];
                         }
+                        EEPROMAddress.PL = EEPROMAddress.P2L;
                     }
                     break;
                 case 2:
@@ -825,6 +827,7 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                         {
                             EEPROMAddress.ProfileName[i] = EEPROMAddress.Profile3Name[i];
                         }
+                        EEPROMAddress.PL = EEPROMAddress.P3L;
                     }
                     break;
                 case 3:
@@ -867,6 +870,7 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                         {
                             EEPROMAddress.ProfileName[i] = EEPROMAddress.Profile4Name[i];
                         }
+                        EEPROMAddress.PL = EEPROMAddress.P4L;
                     }
                     break;
                 case 4:
@@ -909,6 +913,7 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                         {
                             EEPROMAddress.ProfileName[i] = EEPROMAddress.Profile5Name[i];
                         }
+                        EEPROMAddress.PL = EEPROMAddress.P5L;
                     }
                     break;
             }
