@@ -2991,7 +2991,7 @@ namespace PritaTix.WindowControl
                 EEPROM.EEPROMAddress.PL = ProName[4];
                 if (ProfileList.SelectedIndex > -1)
                 {
-                    byte[] sd = File.ReadAllBytes(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).Content
+                    byte[] sd = File.ReadAllBytes(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip
                                                                             + ".pf");
                     // Both name copies in the file are updated before the move, so the renamed
                     // file carries the new name in its header.
@@ -3003,12 +3003,12 @@ namespace PritaTix.WindowControl
                         sd[88 + i] = EEPROM.EEPROMAddress.ProfileName[i];
                     }
 
-                    File.WriteAllBytes(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).Content
+                    File.WriteAllBytes(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip
                             + ".pf", sd);
 
                     // The file takes the text box name after it is rewritten. File.Move throws
                     // IOException when another file already has that name.
-                    File.Move(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).Content + ".pf",
+                    File.Move(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip + ".pf",
                                  ProfileFolder + ProTextBox.Text + ".pf");
                 }
                 for (int i = 0; i < 46; i++)
@@ -3134,7 +3134,7 @@ namespace PritaTix.WindowControl
                 ProTextBox.ToolTip = ProfileList.ToolTip.ToString();
                 if (windowactive == true)
                 {
-                    byte[] Reading = File.ReadAllBytes(ProfileFolder + ProTextBox.Text + ".pf");
+                    byte[] Reading = File.ReadAllBytes(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip + ".pf");
                     // File byte 6 + k goes to ProfileData offset 4 + k, the inverse of
                     // WriteProfileData, and offsets 0..3 are left alone. The file must be at least
                     // ProfileData.Length + 2 bytes long.

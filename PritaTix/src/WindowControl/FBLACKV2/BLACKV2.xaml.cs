@@ -2713,7 +2713,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 //存現在的
                 if (ProfileList.SelectedIndex > -1)
                 {
-                    byte[] ProData = System.IO.File.ReadAllBytes(ProfileFolder + ((ComboBoxItem)(ProfileList.Items[ProfileList.SelectedIndex])).Content + ".pf");
+                    byte[] ProData = System.IO.File.ReadAllBytes(ProfileFolder + ((ComboBoxItem)(ProfileList.Items[ProfileList.SelectedIndex])).ToolTip + ".pf");
                     ProData[87] = EEPROM.EEPROMAddress.PL;
                     ProData[134] = EEPROM.EEPROMAddress.PL;
                     for (int i = 0; 46 > i; i++)
@@ -2721,8 +2721,8 @@ namespace PritaTix.WindowControl.FBLACKV2
                         ProData[i + 135] = EEPROM.EEPROMAddress.ProfileName[i];
                         ProData[i + 88] = EEPROM.EEPROMAddress.ProfileName[i];
                     }
-                    File.WriteAllBytes(ProfileFolder + ((ComboBoxItem)(ProfileList.Items[ProfileList.SelectedIndex])).Content + ".pf", ProData);
-                    File.Move(ProfileFolder + ((ComboBoxItem)(ProfileList.Items[ProfileList.SelectedIndex])).Content + ".pf", ProfileFolder + ProTextBox.Text + ".pf");
+                    File.WriteAllBytes(ProfileFolder + ((ComboBoxItem)(ProfileList.Items[ProfileList.SelectedIndex])).ToolTip + ".pf", ProData);
+                    File.Move(ProfileFolder + ((ComboBoxItem)(ProfileList.Items[ProfileList.SelectedIndex])).ToolTip + ".pf", ProfileFolder + ProTextBox.Text + ".pf");
                 }
                 for (int i = 0; i < 46; i++)
                 {
@@ -2828,7 +2828,7 @@ namespace PritaTix.WindowControl.FBLACKV2
                 ProTextBox.ToolTip = ProfileList.ToolTip.ToString();
                 if(windowactive==true)
                 {
-                    byte[] ProData = System.IO.File.ReadAllBytes(ProfileFolder + ProTextBox.Text + ".pf");
+                    byte[] ProData = System.IO.File.ReadAllBytes(ProfileFolder + ((ComboBoxItem)(ProfileList.Items[ProfileList.SelectedIndex])).ToolTip + ".pf");
                     for (int i = 0; EEPROM.EEPROMAddress.ProfileData.Length > i; i++)
                     {
                         EEPROM.EEPROMAddress.ProfileData[i] = ProData[6+i];

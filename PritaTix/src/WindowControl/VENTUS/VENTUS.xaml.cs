@@ -2632,7 +2632,7 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                     // The selected file gets the new name in both name copies (length at 87 and
                     // 134, bytes from 88 and 135) and is then moved to the new file name.
                     // File.Move throws IOException if another file already has that name.
-                    byte[] Data = File.ReadAllBytes(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).Content + ".pf");
+                    byte[] Data = File.ReadAllBytes(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip + ".pf");
                     #region WriteFile
                     Data[87] = EEPROMAddress.PL;
                     Data[134] = EEPROMAddress.PL;
@@ -2643,8 +2643,8 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                     }
 
                     #endregion
-                    File.WriteAllBytes(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).Content + ".pf", Data);
-                    File.Move(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).Content + ".pf", ProfileFolder + ProTextBox.Text + ".pf");
+                    File.WriteAllBytes(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip + ".pf", Data);
+                    File.Move(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip + ".pf", ProfileFolder + ProTextBox.Text + ".pf");
                 }
                 for (int i = 0; i < 46; i++)
                 {
@@ -2770,12 +2770,12 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
             {
                 ProfileList.ToolTip = ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).Content;
                 // Setting the text box runs ProTextBox_TextChanged, so the name is filtered and
-                // cut to 14 characters before it is used as the file name below.
+                // cut to 14 characters. The file is read under the entry's full name, its ToolTip.
                 ProTextBox.Text = ProfileList.ToolTip.ToString();
                 ProTextBox.ToolTip = ProfileList.ToolTip.ToString();
                 if (windowactive == true)
                 {
-                    byte[] ProfileData = File.ReadAllBytes(ProfileFolder + ProTextBox.Text + ".pf");
+                    byte[] ProfileData = File.ReadAllBytes(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip + ".pf");
                     #region WriteToEEPROMDataBuff
                     // Data and name are read at the offsets WriteProfileData writes them: data
                     // from 6, name from 88. The data part alone needs a file of at least 84 bytes.
