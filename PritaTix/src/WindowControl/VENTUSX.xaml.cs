@@ -3006,10 +3006,16 @@ namespace PritaTix.WindowControl
                     File.WriteAllBytes(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip
                             + ".pf", sd);
 
-                    // The file takes the text box name after it is rewritten. File.Move throws
-                    // IOException when another file already has that name.
-                    File.Move(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip + ".pf",
-                                 ProfileFolder + ProTextBox.Text + ".pf");
+                    // The file takes the text box name after it is rewritten. When another file
+                    // already has that name, File.Move throws IOException and the file keeps its own.
+                    try
+                    {
+                        File.Move(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip + ".pf",
+                                     ProfileFolder + ProTextBox.Text + ".pf");
+                    }
+                    catch (IOException)
+                    {
+                    }
                 }
                 for (int i = 0; i < 46; i++)
                 {

@@ -2722,7 +2722,14 @@ namespace PritaTix.WindowControl.FBLACKV2
                         ProData[i + 88] = EEPROM.EEPROMAddress.ProfileName[i];
                     }
                     File.WriteAllBytes(ProfileFolder + ((ComboBoxItem)(ProfileList.Items[ProfileList.SelectedIndex])).ToolTip + ".pf", ProData);
-                    File.Move(ProfileFolder + ((ComboBoxItem)(ProfileList.Items[ProfileList.SelectedIndex])).ToolTip + ".pf", ProfileFolder + ProTextBox.Text + ".pf");
+                    // When another file already has that name, the file keeps its own.
+                    try
+                    {
+                        File.Move(ProfileFolder + ((ComboBoxItem)(ProfileList.Items[ProfileList.SelectedIndex])).ToolTip + ".pf", ProfileFolder + ProTextBox.Text + ".pf");
+                    }
+                    catch (IOException)
+                    {
+                    }
                 }
                 for (int i = 0; i < 46; i++)
                 {

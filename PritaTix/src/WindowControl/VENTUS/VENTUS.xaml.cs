@@ -2631,7 +2631,8 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
                 {
                     // The selected file gets the new name in both name copies (length at 87 and
                     // 134, bytes from 88 and 135) and is then moved to the new file name.
-                    // File.Move throws IOException if another file already has that name.
+                    // When another file already has that name, File.Move throws IOException and
+                    // the file keeps its own.
                     byte[] Data = File.ReadAllBytes(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip + ".pf");
                     #region WriteFile
                     Data[87] = EEPROMAddress.PL;
@@ -2644,7 +2645,13 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
 
                     #endregion
                     File.WriteAllBytes(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip + ".pf", Data);
-                    File.Move(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip + ".pf", ProfileFolder + ProTextBox.Text + ".pf");
+                    try
+                    {
+                        File.Move(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip + ".pf", ProfileFolder + ProTextBox.Text + ".pf");
+                    }
+                    catch (IOException)
+                    {
+                    }
                 }
                 for (int i = 0; i < 46; i++)
                 {
