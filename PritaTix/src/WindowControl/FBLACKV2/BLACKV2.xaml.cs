@@ -1717,7 +1717,7 @@ namespace PritaTix.WindowControl.FBLACKV2
             Conuter = 0;
             if (ReadWriteThread != null)
             {
-                ReadWriteThread.Abort();
+                ReadWriteThread.Join();
                 ReadWriteThread = null;
             }
             ReadWriteThread = new Thread(new ThreadStart(LoadProfileData));

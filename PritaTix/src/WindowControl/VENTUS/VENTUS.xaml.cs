@@ -1627,11 +1627,11 @@ ReadWriteThread.ThreadState == System.Threading.ThreadState.Stopped)
         private void ReadP()
         {
             Conuter = 0;
-            // Only one reader thread at a time: an earlier one is aborted before a new read
-            // starts.
+            // Only one reader thread at a time: an earlier one is waited for before a new read
+            // starts, so it never stops with a profile's cache half filled.
             if (ReadWriteThread != null)
             {
-                ReadWriteThread.Abort();
+                ReadWriteThread.Join();
                 ReadWriteThread = null;
             }
             ReadWriteThread = new System.Threading.Thread(LoadProfileData);
