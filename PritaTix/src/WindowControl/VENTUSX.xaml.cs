@@ -3007,7 +3007,8 @@ namespace PritaTix.WindowControl
                             + ".pf", sd);
 
                     // The file takes the text box name after it is rewritten. When another file
-                    // already has that name, File.Move throws IOException and the file keeps its own.
+                    // already has that name, File.Move throws IOException and the file keeps its
+                    // own.
                     try
                     {
                         File.Move(ProfileFolder + ((ComboBoxItem)ProfileList.Items[ProfileList.SelectedIndex]).ToolTip + ".pf",
